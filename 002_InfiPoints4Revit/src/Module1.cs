@@ -115,19 +115,18 @@ internal partial class Module1
 	/// An IpbVector3 living inside a managed array or object must be pinned with fixed for the
 	/// whole call. Locals on the stack need no pinning.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void FreeVector3(IpbVector3* p0);
+	internal static unsafe void FreeVector3(IpbVector3* p0)
+	{
+		*p0 = default(IpbVector3);
+	}
 
 	/// <summary>
-	/// SetLastError = true makes the runtime save the thread's last error right after this call,
-	/// for Marshal.GetLastPInvokeError to read.
+	/// Destroys the coordinate in place; the caller frees its memory with delete.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void FreeCoord3(IpbCoord3* p0);
+	internal static unsafe void FreeCoord3(IpbCoord3* p0)
+	{
+		*p0 = default(IpbCoord3);
+	}
 
 	/// <summary>
 	/// Destination comes first and the count is in bytes, not elements; the regions may overlap. 4
@@ -149,13 +148,13 @@ internal partial class Module1
 	internal static extern unsafe void* LoadImageW(HINSTANCE__* p0, char* p1, uint p2, int p3, int p4, uint p5);
 
 	/// <summary>
-	/// MethodImplOptions.Unmanaged marks this as implemented in unmanaged code, so no library is
-	/// looked up by name. PreserveSig passes the native return through unchanged. Native operator
-	/// new throws on exhaustion instead of returning null.
+	/// Allocates unmanaged memory that delete frees. Like native operator new, it throws on
+	/// exhaustion instead of returning null.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* @new(ulong p0);
+	internal static unsafe void* @new(ulong p0)
+	{
+		return Marshal.AllocHGlobal(checked((IntPtr)(long)p0)).ToPointer();
+	}
 
 	/// <summary>
 	/// Each data block filled by __std_exception_copy must be released here exactly once. Releasing
@@ -214,9 +213,10 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void fcb(void* p0, ulong p1);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0, ulong p1);
+	internal static unsafe void delete(void* p0, ulong p1)
+	{
+		Marshal.FreeHGlobal((IntPtr)p0);
+	}
 
 	/// <summary>
 	/// p3 = -1 converts up to and including the terminator. With p5 = 0 nothing is written and the

@@ -331,51 +331,61 @@ namespace InfiPoints4Revit
         public unsafe IpbVector3* DirU
         {
             get { return m_pDirU; }
+            set { m_pDirU = value; }
         }
 
         public unsafe IpbVector3* DirV
         {
             get { return m_pDirV; }
+            set { m_pDirV = value; }
         }
 
         public unsafe IpbVector3* Axis1
         {
             get { return m_pAxis1; }
+            set { m_pAxis1 = value; }
         }
 
         public unsafe IpbVector3* Axis2
         {
             get { return m_pAxis2; }
+            set { m_pAxis2 = value; }
         }
 
         public unsafe IpbVector3* Axis3
         {
             get { return m_pAxis3; }
+            set { m_pAxis3 = value; }
         }
 
         public unsafe IpbVector3* Deviation
         {
             get { return m_pDeviation; }
+            set { m_pDeviation = value; }
         }
 
         public unsafe IpbVector3* Width1
         {
             get { return m_pzWidth1; }
+            set { m_pzWidth1 = value; }
         }
 
         public unsafe IpbVector3* Height1
         {
             get { return m_pzHeight1; }
+            set { m_pzHeight1 = value; }
         }
 
         public unsafe IpbVector3* Width2
         {
             get { return m_pzWidth2; }
+            set { m_pzWidth2 = value; }
         }
 
         public unsafe IpbVector3* Height2
         {
             get { return m_pzHeight2; }
+            set { m_pzHeight2 = value; }
         }
 
         public float Length

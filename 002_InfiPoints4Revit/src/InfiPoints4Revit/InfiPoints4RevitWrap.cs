@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace InfiPoints4Revit
 {
-    public partial class InfiPoints4RevitWrap : IDisposable
+    public unsafe partial class InfiPoints4RevitWrap : IDisposable
     {
         bool m_bUpdateTexturePath;
         bool m_bEnableTexturePath;
@@ -576,10 +576,10 @@ namespace InfiPoints4Revit
                 {
                     // Scan data is in millimetres and the Revit API works in decimal feet, so
                     // every coordinate is divided by 304.8; for example 3048 mm becomes 10 ft.
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
                     // DirU is scaled like a point, but it is normalised before use, so only its
                     // direction matters here.
-                    Autodesk.Revit.DB.XYZ dir = new Autodesk.Revit.DB.XYZ(data.DirU.X / 304.8, data.DirU.Y / 304.8, data.DirU.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ dir = new Autodesk.Revit.DB.XYZ(data.DirU->X / 304.8, data.DirU->Y / 304.8, data.DirU->Z / 304.8);
                     Autodesk.Revit.DB.XYZ axisXFrom = null;
                     Autodesk.Revit.DB.XYZ axisYFrom = null;
                     Autodesk.Revit.DB.XYZ axisZFrom = null;
@@ -646,10 +646,9 @@ namespace InfiPoints4Revit
                         moveAngle = cldCircum / (2 * Math.PI) * normalizedAngle;
                     }
 
-                    // A failure from AddTexture returns without Commit or RollBack, so the
-                    // sub-transaction is left open.
                     if (!AddTexture(CachedDoc, material, data.TextureFile, data.LenU, data.LenV, moveAngle, 0, 0, true))
                     {
+                        trans.RollBack();
                         GC.KeepAlive(this);
                         return false;
                     }
@@ -778,10 +777,10 @@ namespace InfiPoints4Revit
                 try
                 {
                     Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(
-                        data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
+                        data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
 
                     Autodesk.Revit.DB.XYZ infiAxis = new Autodesk.Revit.DB.XYZ(
-                        data.Axis1.X / 304.8, data.Axis1.Y / 304.8, data.Axis1.Z / 304.8);
+                        data.Axis1->X / 304.8, data.Axis1->Y / 304.8, data.Axis1->Z / 304.8);
 
                     Boolean bIsTwoConnector = false;
                     // Exactly one connection set (-1 marks "none") means a single-ended flange. If
@@ -874,9 +873,9 @@ namespace InfiPoints4Revit
 
                 try
                 {
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ hzAxis = new Autodesk.Revit.DB.XYZ(data.Axis1.X / 304.8, data.Axis1.Y / 304.8, data.Axis1.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ vtAxis = new Autodesk.Revit.DB.XYZ(data.Axis2.X / 304.8, data.Axis2.Y / 304.8, data.Axis2.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ hzAxis = new Autodesk.Revit.DB.XYZ(data.Axis1->X / 304.8, data.Axis1->Y / 304.8, data.Axis1->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ vtAxis = new Autodesk.Revit.DB.XYZ(data.Axis2->X / 304.8, data.Axis2->Y / 304.8, data.Axis2->Z / 304.8);
 
                     int idx = 0;
                     // This relies on enumeration order. The first connector is aimed against the
@@ -954,9 +953,9 @@ namespace InfiPoints4Revit
 
                 try
                 {
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1.X / 304.8, data.Axis1.Y / 304.8, data.Axis1.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3.X / 304.8, data.Axis3.Y / 304.8, data.Axis3.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1->X / 304.8, data.Axis1->Y / 304.8, data.Axis1->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3->X / 304.8, data.Axis3->Y / 304.8, data.Axis3->Z / 304.8);
 
                     // A tee is assumed to have at least three connectors; fewer makes the index
                     // reads below throw inside the try.
@@ -1084,10 +1083,10 @@ namespace InfiPoints4Revit
 
                 try
                 {
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1.X / 304.8, data.Axis1.Y / 304.8, data.Axis1.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis2 = new Autodesk.Revit.DB.XYZ(data.Axis2.X / 304.8, data.Axis2.Y / 304.8, data.Axis2.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3.X / 304.8, data.Axis3.Y / 304.8, data.Axis3.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1->X / 304.8, data.Axis1->Y / 304.8, data.Axis1->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis2 = new Autodesk.Revit.DB.XYZ(data.Axis2->X / 304.8, data.Axis2->Y / 304.8, data.Axis2->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3->X / 304.8, data.Axis3->Y / 304.8, data.Axis3->Z / 304.8);
 
                     axis1 = axis1.Normalize();
                     axis2 = axis2.Normalize();
@@ -1156,10 +1155,10 @@ namespace InfiPoints4Revit
 
                 try
                 {
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1.X / 304.8, data.Axis1.Y / 304.8, data.Axis1.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis2 = new Autodesk.Revit.DB.XYZ(data.Axis2.X / 304.8, data.Axis2.Y / 304.8, data.Axis2.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3.X / 304.8, data.Axis3.Y / 304.8, data.Axis3.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1->X / 304.8, data.Axis1->Y / 304.8, data.Axis1->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis2 = new Autodesk.Revit.DB.XYZ(data.Axis2->X / 304.8, data.Axis2->Y / 304.8, data.Axis2->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3->X / 304.8, data.Axis3->Y / 304.8, data.Axis3->Z / 304.8);
 
                     Autodesk.Revit.DB.XYZ normAxis1 = axis1.Normalize();
                     Autodesk.Revit.DB.XYZ normAxis2 = axis2.Normalize();
@@ -1294,10 +1293,10 @@ namespace InfiPoints4Revit
 
                 try
                 {
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ hzAxis = new Autodesk.Revit.DB.XYZ(data.Axis1.X / 304.8, data.Axis1.Y / 304.8, data.Axis1.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ width = new Autodesk.Revit.DB.XYZ(data.Width1.X / 304.8, data.Width1.Y / 304.8, data.Width1.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ hight = new Autodesk.Revit.DB.XYZ(data.Height1.X / 304.8, data.Height1.Y / 304.8, data.Height1.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ hzAxis = new Autodesk.Revit.DB.XYZ(data.Axis1->X / 304.8, data.Axis1->Y / 304.8, data.Axis1->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ width = new Autodesk.Revit.DB.XYZ(data.Width1->X / 304.8, data.Width1->Y / 304.8, data.Width1->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ hight = new Autodesk.Revit.DB.XYZ(data.Height1->X / 304.8, data.Height1->Y / 304.8, data.Height1->Z / 304.8);
                     // The duct section normal is width × height, so the sign depends on the order
                     // of the two profile vectors.
                     Autodesk.Revit.DB.XYZ vtAxis = width.CrossProduct(hight);
@@ -1400,10 +1399,10 @@ namespace InfiPoints4Revit
 
                 try
                 {
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1.X / 304.8, data.Axis1.Y / 304.8, data.Axis1.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis2 = new Autodesk.Revit.DB.XYZ(data.Axis2.X / 304.8, data.Axis2.Y / 304.8, data.Axis2.Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3.X / 304.8, data.Axis3.Y / 304.8, data.Axis3.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis1 = new Autodesk.Revit.DB.XYZ(data.Axis1->X / 304.8, data.Axis1->Y / 304.8, data.Axis1->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis2 = new Autodesk.Revit.DB.XYZ(data.Axis2->X / 304.8, data.Axis2->Y / 304.8, data.Axis2->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis3 = new Autodesk.Revit.DB.XYZ(data.Axis3->X / 304.8, data.Axis3->Y / 304.8, data.Axis3->Z / 304.8);
 
                     axis1 = axis1.Normalize();
                     axis2 = axis2.Normalize();
@@ -1468,7 +1467,7 @@ namespace InfiPoints4Revit
 
                 try
                 {
-                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint.X / 304.8, data.RefPoint.Y / 304.8, data.RefPoint.Z / 304.8);
+                    Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
                     Autodesk.Revit.DB.XYZ org = null;
                     double minLength = double.MaxValue;
                     Autodesk.Revit.DB.XYZ selectedOrg = null;

@@ -69,7 +69,7 @@ namespace msclr.interop
 			// The caller receives the raw HGlobal pointer and must not use it after this object is
 			// disposed.
 			_ip = Marshal.StringToHGlobalUni(_from_object);
-			*(long*)_to_object = (IntPtr)_ip;
+			*(long*)_to_object = (long)_ip;
 			GC.KeepAlive(this);
 		}
 

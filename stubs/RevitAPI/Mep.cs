@@ -1,0 +1,287 @@
+// Stand-in for Revit's instances and MEP elements (Autodesk.Revit.DB, .Plumbing, .Creation):
+// family instances and pipes that move and rotate with their connectors, pipe types with routing
+// preferences, pipe segments and piping system types. Lengths are in feet.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB.Structure;
+
+namespace Autodesk.Revit.DB
+{
+    public class Connector
+    {
+        internal Connector(Element owner, Transform coordinateSystem) { Owner = owner; CoordinateSystem = coordinateSystem; }
+        public Element Owner { get; }
+        public Transform CoordinateSystem { get; }
+        public XYZ Origin => CoordinateSystem.Origin;
+    }
+
+    public class ConnectorSet : IEnumerable
+    {
+        private readonly List<Connector> m_hItems = new List<Connector>();
+        public int Size => m_hItems.Count;
+        public bool IsEmpty => m_hItems.Count == 0;
+        public void Insert(Connector item) => m_hItems.Add(item);
+        public IEnumerator GetEnumerator() => m_hItems.GetEnumerator();
+    }
+
+    public class ConnectorManager
+    {
+        private readonly Func<IEnumerable<Transform>> m_hFrames;
+        internal ConnectorManager(Element owner, Func<IEnumerable<Transform>> frames) { Owner = owner; m_hFrames = frames; }
+        public Element Owner { get; }
+        /// <summary>Read anew on each call, so a moved element gives its moved connectors.</summary>
+        public ConnectorSet Connectors
+        {
+            get
+            {
+                ConnectorSet set = new ConnectorSet();
+                foreach (Transform t in m_hFrames()) set.Insert(new Connector(Owner, t));
+                return set;
+            }
+        }
+    }
+
+    public class MEPModel
+    {
+        internal MEPModel(ConnectorManager manager) { ConnectorManager = manager; }
+        public ConnectorManager ConnectorManager { get; }
+    }
+
+    public class Instance : Element
+    {
+        internal Transform m_hTransform = Transform.Identity;
+        internal Instance(Document document, BuiltInCategory category) : base(document, category) { }
+        public Transform GetTransform() => new Transform(m_hTransform);
+        internal override void ApplyTransform(Transform transform)
+        {
+            Transform old = m_hTransform;
+            Document.Record(() => m_hTransform = old);
+            m_hTransform = transform * m_hTransform;
+        }
+    }
+
+    public class FamilyInstance : Instance
+    {
+        internal FamilyInstance(FamilySymbol symbol, XYZ location, StructuralType structuralType)
+            : base(symbol.Document, symbol.Family.m_hDefinition.Category)
+        {
+            Symbol = symbol;
+            StructuralType = structuralType;
+            m_hTransform = Transform.CreateTranslation(location);
+            base.Name = symbol.Name;
+        }
+
+        public FamilySymbol Symbol { get; }
+        public StructuralType StructuralType { get; }
+        public override Location Location => new LocationPoint(m_hTransform.Origin);
+        public XYZ HandOrientation => m_hTransform.BasisX;
+        public XYZ FacingOrientation => m_hTransform.BasisY;
+
+        /// <summary>Null for a family without connectors, as for a non-MEP family in Revit.</summary>
+        public MEPModel MEPModel => Symbol.Family.m_hDefinition.Connectors.Count == 0 ? null
+            : new MEPModel(new ConnectorManager(this, () => Symbol.Family.m_hDefinition.Connectors.Select(c => m_hTransform * c)));
+    }
+
+    public abstract class MEPCurve : Element
+    {
+        internal Line m_hLine;
+        private double m_dDiameter;
+
+        internal MEPCurve(Document document, BuiltInCategory category, XYZ start, XYZ end) : base(document, category)
+        {
+            m_hLine = Line.CreateBound(start, end);
+        }
+
+        public override Location Location => new LocationCurve(m_hLine);
+        public ConnectorManager ConnectorManager => new ConnectorManager(this, EndFrames);
+        public double Diameter
+        {
+            get { return m_dDiameter; }
+            set { double old = m_dDiameter; Document.Record(() => m_dDiameter = old); m_dDiameter = value; }
+        }
+
+        /// <summary>One connector at each end, its BasisZ pointing out of the curve; both share BasisX.</summary>
+        private IEnumerable<Transform> EndFrames()
+        {
+            XYZ dir = m_hLine.Direction;
+            XYZ x = (Math.Abs(dir.Z) < 0.9 ? XYZ.BasisZ : XYZ.BasisX).CrossProduct(dir).Normalize();
+            for (int i = 0; i < 2; ++i)
+            {
+                Transform t = Transform.Identity;
+                t.Origin = m_hLine.GetEndPoint(i);
+                t.BasisZ = i == 0 ? dir.Negate() : dir;
+                t.BasisX = x;
+                t.BasisY = t.BasisZ.CrossProduct(x);
+                yield return t;
+            }
+        }
+
+        internal override void ApplyTransform(Transform transform)
+        {
+            Line old = m_hLine;
+            Document.Record(() => m_hLine = old);
+            m_hLine = (Line)m_hLine.CreateTransformed(transform);
+        }
+    }
+
+    public class MEPCurveType : ElementType
+    {
+        internal MEPCurveType(Document document, BuiltInCategory category) : base(document, category)
+        {
+            RoutingPreferenceManager = new RoutingPreferenceManager();
+        }
+        public RoutingPreferenceManager RoutingPreferenceManager { get; internal set; }
+    }
+
+    public class MEPSystemType : ElementType
+    {
+        internal MEPSystemType(Document document) : base(document) { }
+    }
+
+    public class Segment : ElementType
+    {
+        internal Segment(Document document) : base(document) { }
+        public ElementId MaterialId { get; set; }
+    }
+
+    public enum RoutingPreferenceRuleGroupType
+    {
+        Undefined = -1, Elbows, Junctions, Crosses, Transitions, Unions, MechanicalJoints, Segments, TransitionsRectangularToRound, TransitionsRectangularToOval, TransitionsOvalToRound, Caps,
+    }
+
+    public class RoutingPreferenceRule
+    {
+        public RoutingPreferenceRule(ElementId MEPPartId, string description) { this.MEPPartId = MEPPartId; Description = description; }
+        public ElementId MEPPartId { get; }
+        public string Description { get; }
+    }
+
+    public class RoutingPreferenceManager
+    {
+        private readonly Dictionary<RoutingPreferenceRuleGroupType, List<RoutingPreferenceRule>> m_hRules =
+            new Dictionary<RoutingPreferenceRuleGroupType, List<RoutingPreferenceRule>>();
+
+        private List<RoutingPreferenceRule> Group(RoutingPreferenceRuleGroupType groupType)
+        {
+            if (!m_hRules.TryGetValue(groupType, out List<RoutingPreferenceRule> rules))
+                m_hRules[groupType] = rules = new List<RoutingPreferenceRule>();
+            return rules;
+        }
+
+        public void AddRule(RoutingPreferenceRuleGroupType groupType, RoutingPreferenceRule rule) => Group(groupType).Add(rule);
+        public void AddRule(RoutingPreferenceRuleGroupType groupType, RoutingPreferenceRule rule, int index) => Group(groupType).Insert(index, rule);
+        public int GetNumberOfRules(RoutingPreferenceRuleGroupType groupType) => Group(groupType).Count;
+        public RoutingPreferenceRule GetRule(RoutingPreferenceRuleGroupType groupType, int index) => Group(groupType)[index];
+        public void RemoveRule(RoutingPreferenceRuleGroupType groupType, int index) => Group(groupType).RemoveAt(index);
+
+        internal RoutingPreferenceManager Clone()
+        {
+            RoutingPreferenceManager copy = new RoutingPreferenceManager();
+            foreach (var pair in m_hRules) copy.m_hRules[pair.Key] = pair.Value.ToList();
+            return copy;
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public enum StructuralType { NonStructural, Beam, Brace, Column, Footing, UnknownFraming }
+}
+
+namespace Autodesk.Revit.DB.Plumbing
+{
+    public class PipeType : MEPCurveType
+    {
+        internal PipeType(Document document, string name) : base(document, BuiltInCategory.OST_PipeCurves) { Name = name; }
+
+        /// <summary>The copy keeps the segments of its rules that it finds, by name, in the destination.</summary>
+        internal override Element CopyTo(Document destination)
+        {
+            PipeType copy = new PipeType(destination, Name) { RoutingPreferenceManager = new RoutingPreferenceManager() };
+            for (int i = 0; i < RoutingPreferenceManager.GetNumberOfRules(RoutingPreferenceRuleGroupType.Segments); ++i)
+            {
+                RoutingPreferenceRule rule = RoutingPreferenceManager.GetRule(RoutingPreferenceRuleGroupType.Segments, i);
+                Element segment = Document.GetElement(rule.MEPPartId);
+                Element target = destination.Elements.OfType<PipeSegment>().FirstOrDefault(s => s.Name == segment?.Name)
+                    ?? segment?.CopyTo(destination);
+                if (target != null)
+                    copy.RoutingPreferenceManager.AddRule(RoutingPreferenceRuleGroupType.Segments, new RoutingPreferenceRule(target.Id, rule.Description));
+            }
+            return copy;
+        }
+    }
+
+    public class PipeSegment : Segment
+    {
+        internal PipeSegment(Document document, string name) : base(document) { Name = name; }
+        internal override Element CopyTo(Document destination)
+        {
+            Material material = Document.GetElement(MaterialId) as Material;
+            return new PipeSegment(destination, Name) { MaterialId = (material?.CopyTo(destination))?.Id ?? MaterialId };
+        }
+    }
+
+    public class PipingSystemType : MEPSystemType
+    {
+        internal PipingSystemType(Document document, string name) : base(document) { Name = name; }
+        internal override Element CopyTo(Document destination) => new PipingSystemType(destination, Name);
+    }
+
+    public class Pipe : MEPCurve
+    {
+        private PipeType m_hPipeType;
+        private Pipe(Document document, XYZ start, XYZ end) : base(document, BuiltInCategory.OST_PipeCurves, start, end) { }
+
+        public static Pipe Create(Document document, ElementId systemTypeId, ElementId pipeTypeId, ElementId levelId, XYZ startPoint, XYZ endPoint)
+        {
+            PipeType type = document.GetElement(pipeTypeId) as PipeType
+                ?? throw new Autodesk.Revit.Exceptions.ArgumentException("pipeTypeId is not a pipe type.");
+            if (!(document.GetElement(systemTypeId) is PipingSystemType))
+                throw new Autodesk.Revit.Exceptions.ArgumentException("systemTypeId is not a piping system type.");
+            Pipe pipe = new Pipe(document, startPoint, endPoint);
+            pipe.m_hPipeType = type;
+            pipe.SystemTypeId = systemTypeId;
+            return pipe;
+        }
+
+        public ElementId SystemTypeId { get; private set; }
+
+        public PipeType PipeType
+        {
+            get { return m_hPipeType; }
+            set { PipeType old = m_hPipeType; Document.Record(() => m_hPipeType = old); m_hPipeType = value; }
+        }
+
+        /// <summary>The first segment of the type's routing preferences.</summary>
+        public PipeSegment PipeSegment =>
+            m_hPipeType.RoutingPreferenceManager.GetNumberOfRules(RoutingPreferenceRuleGroupType.Segments) == 0 ? null
+            : Document.GetElement(m_hPipeType.RoutingPreferenceManager.GetRule(RoutingPreferenceRuleGroupType.Segments, 0).MEPPartId) as PipeSegment;
+    }
+}
+
+namespace Autodesk.Revit.Creation
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using Autodesk.Revit.DB;
+    using Autodesk.Revit.DB.Structure;
+
+    public class Document
+    {
+        private readonly Autodesk.Revit.DB.Document m_doc;
+        internal Document(Autodesk.Revit.DB.Document doc) { m_doc = doc; }
+
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType)
+        {
+            if (symbol.Document != m_doc || !symbol.IsActive)
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The symbol is not active in this document.");
+            FamilyInstance instance = new FamilyInstance(symbol, location, structuralType);
+            if (m_doc.Elements.OfType<FamilyInstance>().Any(i => i != instance && i.Symbol == symbol && i.GetTransform().Origin.IsAlmostEqualTo(location)))
+                m_doc.PostFailure(new FailureMessage(BuiltInFailures.OverlapFailures.DuplicateInstances)
+                    .SetFailingElements(new List<ElementId> { instance.Id }));
+            return instance;
+        }
+    }
+}
