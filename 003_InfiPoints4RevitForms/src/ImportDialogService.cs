@@ -25,8 +25,8 @@ namespace InfiPoints4RevitForms
             using var dlg = new InfiPoints4RevitImport(app, doc, opt);
             // Any result other than OK, including closing the window, is reported as Cancel.
             return dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK
-                ? DialogActionResult.OK
-                : DialogActionResult.Cancel;
+                ? DialogActionResult.Ok
+                : DialogActionResult.Cancelled;
         }
     }
 }

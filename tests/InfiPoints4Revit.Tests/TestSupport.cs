@@ -35,3 +35,62 @@ namespace InfiPoints4Revit.Tests
         }
     }
 }
+
+namespace InfiPoints4Revit.Tests
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+
+    /// <summary>Answers modal dialogs as a user would: each step waits until its form is open,
+    /// then acts on it. Runs on a timer inside the dialogs' own message loops.</summary>
+    public sealed class DialogDriver : IDisposable
+    {
+        private readonly Timer m_timer = new Timer { Interval = 50 };
+        private readonly Queue<(Func<Form, bool> match, Action<Form> act)> m_steps = new Queue<(Func<Form, bool>, Action<Form>)>();
+        private int m_ticks;
+
+        public DialogDriver()
+        {
+            m_timer.Tick += (s, e) =>
+            {
+                // A stuck dialog is closed after 20 s so that a failing test ends.
+                if (++m_ticks > 400)
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+                    return;
+                }
+                if (m_steps.Count == 0) return;
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && m_steps.Peek().match(f));
+                if (form == null) return;
+                // Acted on after the tick returns, so the timer goes on ticking inside a dialog
+                // that the action opens.
+                Action<Form> act = m_steps.Dequeue().act;
+                form.BeginInvoke((MethodInvoker)(() => act(form)));
+            };
+            m_timer.Start();
+        }
+
+        public DialogDriver On<TForm>(Action<TForm> act) where TForm : Form
+        {
+            m_steps.Enqueue((f => f is TForm, f => act((TForm)f)));
+            return this;
+        }
+
+        /// <summary>A message box (any window other than <typeparamref name="TOwner"/>): its text goes to <paramref name="seen"/>, then it is closed.</summary>
+        public DialogDriver OnMessage<TOwner>(List<string> seen) where TOwner : Form
+        {
+            m_steps.Enqueue((f => !(f is TOwner), f => { seen.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.Close(); }));
+            return this;
+        }
+
+        public bool Done => m_steps.Count == 0;
+
+        public static void Set(Form form, string name, string text) => form.Controls.Find(name, true).Single().Text = text;
+        public static void Check(Form form, string name, bool value) => ((CheckBox)form.Controls.Find(name, true).Single()).Checked = value;
+        public static string Get(Form form, string name) => form.Controls.Find(name, true).Single().Text;
+        public static void Click(Form form, string name) => ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+
+        public void Dispose() { m_timer.Stop(); m_timer.Dispose(); }
+    }
+}
