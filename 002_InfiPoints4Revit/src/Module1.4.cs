@@ -67,7 +67,7 @@ internal partial class Module1
 	{
 		string section = new string(szSection);
 		string key = new string(szKey);
-		string iniPath = Path.Combine(Path.GetDirectoryName(typeof(Module1).Assembly.Location), "InfiPoints4Revit.ini");
+		string iniPath = RvtStringFilePath();
 		if (!File.Exists(iniPath))
 		{
 			return "";
@@ -93,6 +93,58 @@ internal partial class Module1
 			}
 		}
 		return "";
+	}
+
+	internal static string RvtStringFilePath()
+	{
+		return Path.Combine(Path.GetDirectoryName(typeof(Module1).Assembly.Location), "InfiPoints4Revit.ini");
+	}
+
+	/// <summary>
+	/// Writes a value of InfiPoints4Revit.ini, as WritePrivateProfileStringW would: the key's line
+	/// is replaced, or added at the end of its section, and a missing section is added at the
+	/// end of the file. Other lines and comments stay as they are.
+	/// </summary>
+	internal static unsafe void SaveRvtString(char* szSection, char* szKey, string value)
+	{
+		string section = new string(szSection);
+		string key = new string(szKey);
+		string iniPath = RvtStringFilePath();
+		List<string> lines = File.Exists(iniPath) ? File.ReadAllLines(iniPath).ToList() : new List<string>();
+		string entry = key + "=" + value;
+		int sectionEnd = -1;
+		bool inSection = false;
+		for (int i = 0; i < lines.Count; ++i)
+		{
+			string line = lines[i].Trim();
+			if (line.StartsWith("["))
+			{
+				inSection = string.Equals(line.TrimStart('[').TrimEnd(']').Trim(), section, StringComparison.OrdinalIgnoreCase);
+				if (inSection)
+				{
+					sectionEnd = i + 1;
+				}
+				continue;
+			}
+			int eq = line.IndexOf('=');
+			if (inSection && eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+			{
+				lines[i] = entry;
+				File.WriteAllLines(iniPath, lines);
+				return;
+			}
+			if (inSection && line != "")
+			{
+				sectionEnd = i + 1;
+			}
+		}
+		if (sectionEnd < 0)
+		{
+			lines.Add("[" + section + "]");
+			sectionEnd = lines.Count;
+		}
+		lines.Insert(sectionEnd, entry);
+		File.WriteAllLines(iniPath, lines);
 	}
 
 	internal static unsafe void InitializeCore(LanguageSupport* b)

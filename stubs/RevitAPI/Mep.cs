@@ -9,11 +9,14 @@ using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Live, as in Revit: it reads its owner's current position on each call.</summary>
     public class Connector
     {
-        internal Connector(Element owner, Transform coordinateSystem) { Owner = owner; CoordinateSystem = coordinateSystem; }
+        private readonly Func<IList<Transform>> m_hFrames;
+        private readonly int m_iIndex;
+        internal Connector(Element owner, Func<IList<Transform>> frames, int index) { Owner = owner; m_hFrames = frames; m_iIndex = index; }
         public Element Owner { get; }
-        public Transform CoordinateSystem { get; }
+        public Transform CoordinateSystem => m_hFrames()[m_iIndex];
         public XYZ Origin => CoordinateSystem.Origin;
     }
 
@@ -28,16 +31,15 @@ namespace Autodesk.Revit.DB
 
     public class ConnectorManager
     {
-        private readonly Func<IEnumerable<Transform>> m_hFrames;
-        internal ConnectorManager(Element owner, Func<IEnumerable<Transform>> frames) { Owner = owner; m_hFrames = frames; }
+        private readonly Func<IList<Transform>> m_hFrames;
+        internal ConnectorManager(Element owner, Func<IEnumerable<Transform>> frames) { Owner = owner; m_hFrames = () => frames().ToList(); }
         public Element Owner { get; }
-        /// <summary>Read anew on each call, so a moved element gives its moved connectors.</summary>
         public ConnectorSet Connectors
         {
             get
             {
                 ConnectorSet set = new ConnectorSet();
-                foreach (Transform t in m_hFrames()) set.Insert(new Connector(Owner, t));
+                for (int i = 0; i < m_hFrames().Count; ++i) set.Insert(new Connector(Owner, m_hFrames, i));
                 return set;
             }
         }
@@ -92,6 +94,12 @@ namespace Autodesk.Revit.DB
         internal MEPCurve(Document document, BuiltInCategory category, XYZ start, XYZ end) : base(document, category)
         {
             m_hLine = Line.CreateBound(start, end);
+            // Revit warns of a line within a fraction of a degree of an axis, but not on it.
+            double offAxis = new[] { XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ }
+                .Min(a => Math.Min(m_hLine.Direction.AngleTo(a), m_hLine.Direction.AngleTo(a.Negate())));
+            if (offAxis > 1e-9 && offAxis < 0.2 * Math.PI / 180)
+                document.PostFailure(new FailureMessage(BuiltInFailures.InaccurateFailures.InaccurateLine)
+                    .SetFailingElements(new List<ElementId> { Id }));
         }
 
         public override Location Location => new LocationCurve(m_hLine);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Xunit;
@@ -92,5 +93,61 @@ namespace InfiPoints4Revit.Tests
         public static void Click(Form form, string name) => ((Button)form.Controls.Find(name, true).Single()).PerformClick();
 
         public void Dispose() { m_timer.Stop(); m_timer.Dispose(); }
+    }
+}
+
+namespace InfiPoints4Revit.Tests
+{
+    using System.Collections.Generic;
+    using System.Drawing;
+    using Autodesk.Revit.DB;
+
+    /// <summary>A project with the stand-in library, settings written as the settings dialog
+    /// would, and a texture folder holding 1.png.</summary>
+    public sealed class ImportFixture : IDisposable
+    {
+        public static readonly string Output = Path.GetDirectoryName(typeof(ImportFixture).Assembly.Location);
+        public static readonly string Library = Path.Combine(Output, "Library");
+
+        public ImportFixture(UnitSystem units = UnitSystem.Metric, string template = "Templates/Plumbing.rte")
+        {
+            Revit = new RevitFixture(units);
+            Revit.App.SetLibraryPaths(new Dictionary<string, string> { ["Library"] = Library });
+            Wrap = new InfiPoints4RevitWrap();
+            Setting("Path", "TemplatePath", template == null ? "" : Path.Combine(Library, template));
+            Setting("Path", "TextureDestPath", Path.Combine(Revit.Folder, "out"));
+            Setting("Path", "FamilyPath", "");
+            Setting("Path", "CreateFamilyPath", Path.Combine(Revit.Folder, "created"));
+            Setting("Pipe", "PipeSlopeMax", "30");
+            Setting("Pipe", "PipeSlopeExpand", "0");
+            TextureFolder = Path.Combine(Revit.Folder, "tex");
+            foreach (string quality in new[] { "Simple", "Detail" })
+            {
+                Directory.CreateDirectory(Path.Combine(TextureFolder, quality));
+                using var image = new Bitmap(4, 2);
+                image.SetPixel(0, 0, Color.Red);
+                image.Save(Path.Combine(TextureFolder, quality, "1.png"));
+            }
+            Wrap.SetTexturePath(TextureFolder, null);
+        }
+
+        public RevitFixture Revit { get; }
+        public Document Doc => Revit.Doc;
+        public InfiPoints4RevitWrap Wrap { get; }
+        public string TextureFolder { get; }
+
+        public unsafe void Setting(string section, string key, string value)
+        {
+            fixed (char* s = section, k = key) Wrap.SaveRvtStringFile(s, k, value);
+        }
+
+        public bool Import(string dataFile) => Wrap.Import(Doc, Path.Combine(Output, "Data", dataFile));
+        public bool ImportLines(params string[] lines) => Wrap.Import(Doc, Revit.WriteFile("model.txt", lines));
+
+        public IEnumerable<T> All<T>() where T : Element => new FilteredElementCollector(Doc).OfClass(typeof(T)).Cast<T>();
+        public T Named<T>(string comment) where T : Element =>
+            All<T>().Single(e => e.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString() == comment);
+
+        public void Dispose() { Wrap.Dispose(); Revit.Dispose(); }
     }
 }

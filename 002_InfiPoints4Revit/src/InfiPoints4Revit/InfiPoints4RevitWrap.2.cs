@@ -35,6 +35,15 @@ namespace InfiPoints4Revit
         }
 
         /// <summary>
+        /// Saves a value of the settings file that LoadRvtStringFile reads.
+        /// </summary>
+        public void SaveRvtStringFile(char* szSection, char* szKey, String sValue)
+        {
+            Module1.SaveRvtString(szSection, szKey, sValue);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
         /// The unit label of a display unit system (0: metric, 1: imperial); empty when unknown.
         /// </summary>
         String GetUnitStr(Int32 iDisplayUnitSystem)

@@ -268,11 +268,11 @@ namespace InfiPoints4Revit
             // Only the matching out parameter is written.
             if (sTypeName == null)
             {
-                CachedDoc.LoadFamily(sFilePath, out family);
+                CachedDoc.LoadFamily(sFilePath, new FamilyOption(), out family);
             }
             else
             {
-                CachedDoc.LoadFamilySymbol(sFilePath, sTypeName, out familySymbol);
+                CachedDoc.LoadFamilySymbol(sFilePath, sTypeName, new FamilyOption(), out familySymbol);
             }
 
             GC.KeepAlive(this);
@@ -1006,11 +1006,9 @@ namespace InfiPoints4Revit
                         Autodesk.Revit.DB.XYZ testAxis = axis3.Normalize();
                         Autodesk.Revit.DB.XYZ axis = axis1.Normalize();
 
-                        if (RotateElement(CachedDoc, data.RevitElement.Id, RefPoint, normUFrom, testAxis, axis, false))
-                        {
-                            connectorsNrm = c.CoordinateSystem.BasisZ;
-                            normUTo = c.CoordinateSystem.BasisX;
-                        }
+                        RotateElement(CachedDoc, data.RevitElement.Id, RefPoint, normUFrom, testAxis, axis, false);
+                        connectorsNrm = c.CoordinateSystem.BasisZ;
+                        normUTo = c.CoordinateSystem.BasisX;
                         break;
                     }
 
@@ -1021,9 +1019,6 @@ namespace InfiPoints4Revit
                         Autodesk.Revit.DB.XYZ testAxis = axis3;
 
                         double angle = connectorsNrm.AngleTo(normUFrom);
-                        // normUTo stays null if the first rotation was skipped because it was
-                        // already aligned. DotProduct then throws and the whole tee alignment
-                        // rolls back.
                         double conectorDot = normUTo.DotProduct(normUFrom);
 
                         // The second pass skips the branch and any run connector pointing along
@@ -1728,14 +1723,14 @@ namespace InfiPoints4Revit
             if (bModify == true)
             {
                 Int32 id = iTextureId;
-                String createdString = m_hFromTexturePath + "\\Simple\\" + (id.ToString()) + "_Mod.png";
+                String createdString = Path.Combine(m_hFromTexturePath, "Simple", id.ToString() + "_Mod.png");
                 GC.KeepAlive(this);
                 return createdString;
             }
             else
             {
                 Int32 id = iTextureId;
-                String createdString = m_hFromTexturePath + "\\Simple\\" + (id.ToString()) + ".png";
+                String createdString = Path.Combine(m_hFromTexturePath, "Simple", id.ToString() + ".png");
                 GC.KeepAlive(this);
                 return createdString;
             }
@@ -1746,14 +1741,14 @@ namespace InfiPoints4Revit
             if (bModify == true)
             {
                 Int32 id = iTextureId;
-                String createdString = m_hFromTexturePath + "\\Detail\\" + (id.ToString()) + "_Mod.png";
+                String createdString = Path.Combine(m_hFromTexturePath, "Detail", id.ToString() + "_Mod.png");
                 GC.KeepAlive(this);
                 return createdString;
             }
             else
             {
                 Int32 id = iTextureId;
-                String createdString = m_hFromTexturePath + "\\Detail\\" + (id.ToString()) + ".png";
+                String createdString = Path.Combine(m_hFromTexturePath, "Detail", id.ToString() + ".png");
                 GC.KeepAlive(this);
                 return createdString;
             }
@@ -1762,14 +1757,14 @@ namespace InfiPoints4Revit
         String GetToSimplePath(Int32 iTextureId)
         {
             Int32 id = iTextureId;
-            String createdString = m_hToTexturePath + "\\Simple\\" + (id.ToString()) + ".png";
+            String createdString = Path.Combine(m_hToTexturePath, "Simple", id.ToString() + ".png");
             GC.KeepAlive(this);
             return createdString;
         }
         String GetToDetailPath(Int32 iTextureId)
         {
             Int32 id = iTextureId;
-            String createdString = m_hToTexturePath + "\\Detail\\" + (id.ToString()) + ".png";
+            String createdString = Path.Combine(m_hToTexturePath, "Detail", id.ToString() + ".png");
             GC.KeepAlive(this);
             return createdString;
         }

@@ -1,0 +1,388 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ipbase;
+
+namespace InfiPoints4Revit
+{
+    public unsafe partial class InfiPoints4RevitWrap
+    {
+        /// <summary>
+        /// Imports the model file into the document: reads the settings, the library path and the
+        /// MEP template, loads each model kind and builds its elements inside one transaction.
+        /// Returns false, with nothing built, when the file can't be read or the build fails.
+        /// </summary>
+        public Boolean Import(Autodesk.Revit.DB.Document CachedDoc, String sFilePath)
+        {
+            if (CachedDoc == null || String.IsNullOrEmpty(sFilePath) || File.Exists(sFilePath) == false)
+            {
+                GC.KeepAlive(this);
+                return false;
+            }
+
+            ReleaseResources();
+            LoadSettings(sFilePath);
+            GetLibraryPath(CachedDoc);
+
+            m_hLoadedFamilyFilePath = new SortedSet<String>();
+            m_hHashDrainageGroupIds = new HashSet<Int32>();
+            m_hPlaneElements = new List<PlaneData>();
+            m_hSteelElements = new List<ConnectData>();
+            m_hColumnElements = new List<ConnectData>();
+            m_hPipeConnectList = new List<ConnectData>();
+            m_hDuctConnectList = new List<ConnectData>();
+            m_hNotCreatedPlaneNames = new List<string>();
+            m_hNotCreatedCableTrayNames = new List<string>();
+            m_iAddTextureNum = 0;
+
+            try
+            {
+                m_pPlaneFiles = IpmModelReader.Load(sFilePath, IpmModelKind.Plane);
+                m_pSteelFiles = IpmModelReader.Load(sFilePath, IpmModelKind.Steel);
+                m_pPipeFiles = IpmModelReader.Load(sFilePath, IpmModelKind.Pipe);
+                m_pDuctFiles = IpmModelReader.Load(sFilePath, IpmModelKind.Duct);
+            }
+            catch (FormatException)
+            {
+                GC.KeepAlive(this);
+                return false;
+            }
+
+            Autodesk.Revit.DB.Transaction trans = new Autodesk.Revit.DB.Transaction(CachedDoc, "InfiPoints Import");
+            trans.Start();
+
+            // Two equal fittings at one point are expected in scanned data; that warning is
+            // dropped at commit, the others stay for the user.
+            FailureHandler failureHandler = new FailureHandler();
+            failureHandler.AddSuppressId(Autodesk.Revit.DB.BuiltInFailures.OverlapFailures.DuplicateInstances);
+            Autodesk.Revit.DB.FailureHandlingOptions failureOptions = trans.GetFailureHandlingOptions();
+            failureOptions.SetFailuresPreprocessor(failureHandler);
+            trans.SetFailureHandlingOptions(failureOptions);
+
+            try
+            {
+                LoadMepTemplate(CachedDoc);
+                ImportPipes(CachedDoc);
+            }
+            catch (Exception)
+            {
+                trans.RollBack();
+                GC.KeepAlive(this);
+                return false;
+            }
+
+            Boolean bRes = trans.Commit() == Autodesk.Revit.DB.TransactionStatus.Committed;
+            GC.KeepAlive(this);
+            return bRes;
+        }
+
+        String LoadSetting(String sSection, String sKey)
+        {
+            fixed (char* szSection = sSection, szKey = sKey)
+            {
+                return LoadRvtStringFile(szSection, szKey);
+            }
+        }
+
+        Double LoadSettingNumber(String sSection, String sKey, Double dDefault)
+        {
+            String sValue = LoadSetting(sSection, sKey);
+            return String.IsNullOrEmpty(sValue) ? dDefault : Module1.ParseInvariantDouble(sValue);
+        }
+
+        /// <summary>
+        /// Reads InfiPoints4Revit.ini. Textures are copied under TextureDestPath, or beside the model
+        /// file when it is empty.
+        /// </summary>
+        void LoadSettings(String sFilePath)
+        {
+            m_hFamilyPath = LoadSetting("Path", "FamilyPath");
+            m_hTemplatePath = LoadSetting("Path", "TemplatePath");
+            SetCreateFamilyBasePath(LoadSetting("Path", "CreateFamilyPath"));
+            String sToTexturePath = LoadSetting("Path", "TextureDestPath");
+            if (String.IsNullOrEmpty(sToTexturePath))
+            {
+                sToTexturePath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sFilePath)), "Textures");
+            }
+            SetTexturePath(m_hFromTexturePath, sToTexturePath);
+
+            SetPipeSlopeMax(LoadSettingNumber("Pipe", "PipeSlopeMax", 0.0));
+            SetPipeSlopeExpand(LoadSettingNumber("Pipe", "PipeSlopeExpand", 0.0) != 0.0);
+        }
+
+        /// <summary>
+        /// Keeps the project's default pipe type, segment and piping system type, then copies the
+        /// supply and drainage pipe types of the MEP template, when the settings name one.
+        /// </summary>
+        void LoadMepTemplate(Autodesk.Revit.DB.Document CachedDoc)
+        {
+            m_pPipeSegmentDefaultType = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.Plumbing.PipeType)).FirstElement() as Autodesk.Revit.DB.ElementType;
+            m_pPipeSegmentDefault = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.Plumbing.PipeSegment)).FirstElement() as Autodesk.Revit.DB.Plumbing.PipeSegment;
+            m_pPipingSystemTypeDefault = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.Plumbing.PipingSystemType)).FirstElement() as Autodesk.Revit.DB.Plumbing.PipingSystemType;
+            m_hPipeTypeSupply = null;
+            m_hPipeTypeDrainage = null;
+
+            if (String.IsNullOrEmpty(m_hTemplatePath) || File.Exists(m_hTemplatePath) == false)
+            {
+                return;
+            }
+
+            Autodesk.Revit.DB.Document templateDoc = CachedDoc.Application.OpenDocumentFile(m_hTemplatePath);
+            List<Autodesk.Revit.DB.ElementId> typeIds = new List<Autodesk.Revit.DB.ElementId>();
+            foreach (String sTypeName in new[] { LoadSetting("Pipe", "SupplyPipeType"), LoadSetting("Pipe", "DrainagePipeType") })
+            {
+                Autodesk.Revit.DB.Element pipeType = new Autodesk.Revit.DB.FilteredElementCollector(templateDoc)
+                    .OfClass(typeof(Autodesk.Revit.DB.Plumbing.PipeType)).FirstOrDefault(e => e.Name == sTypeName);
+                if (pipeType != null)
+                {
+                    typeIds.Add(pipeType.Id);
+                }
+            }
+
+            if (typeIds.Count == 2)
+            {
+                Autodesk.Revit.DB.CopyPasteOptions copyOptions = new Autodesk.Revit.DB.CopyPasteOptions();
+                copyOptions.SetDuplicateTypeNamesHandler(new HideAndAcceptDuplicateTypeNamesHandler());
+                List<Autodesk.Revit.DB.ElementId> copiedIds = Autodesk.Revit.DB.ElementTransformUtils.CopyElements(
+                    templateDoc, typeIds, CachedDoc, Autodesk.Revit.DB.Transform.Identity, copyOptions).ToList();
+                m_hPipeTypeSupply = CachedDoc.GetElement(copiedIds[0]) as Autodesk.Revit.DB.Plumbing.PipeType;
+                m_hPipeTypeDrainage = CachedDoc.GetElement(copiedIds[1]) as Autodesk.Revit.DB.Plumbing.PipeType;
+            }
+            templateDoc.Close(false);
+        }
+
+        /// <summary>
+        /// One ConnectData from one primitive of the model file; its vectors are allocated here
+        /// and owned by the ConnectData.
+        /// </summary>
+        ConnectData NewConnectData(IpmPrimitive primitive)
+        {
+            ConnectData data = new ConnectData();
+            data.ElementType = primitive.Type;
+            data.GroupID = primitive.Integer("Group", 0);
+            data.GrpName = primitive.Text("GroupName");
+            data.ElementID = primitive.Integer("Id", 0);
+            data.Name = primitive.Text("Name") ?? "";
+            data.Length = (float)primitive.Number("Length");
+            data.Move = (float)primitive.Number("Move");
+            data.Radius1 = (float)primitive.Number("Radius1", -1);
+            data.Radius2 = (float)primitive.Number("Radius2", -1);
+            data.Radius3 = (float)primitive.Number("Radius3", -1);
+            data.MajorRadius = (float)primitive.Number("MajorRadius");
+            data.Connection1 = primitive.Integer("Connection1", -1);
+            data.Connection2 = primitive.Integer("Connection2", -1);
+            data.Connection3 = primitive.Integer("Connection3", -1);
+            data.LenU = primitive.Number("LenU");
+            data.LenV = primitive.Number("LenV");
+
+            IpbVector3? refPoint = primitive.Vector("RefPoint");
+            if (refPoint.HasValue)
+            {
+                *data.RefPoint = new IpbCoord3 { X = refPoint.Value.X, Y = refPoint.Value.Y, Z = refPoint.Value.Z };
+            }
+            IpbVector3? majorCenter = primitive.Vector("MajorCenter");
+            if (majorCenter.HasValue)
+            {
+                *data.MajorCenter = new IpbCoord3 { X = majorCenter.Value.X, Y = majorCenter.Value.Y, Z = majorCenter.Value.Z };
+            }
+            data.DirU = NewVector3(primitive, "DirU");
+            data.DirV = NewVector3(primitive, "DirV");
+            data.Axis1 = NewVector3(primitive, "Axis1");
+            data.Axis2 = NewVector3(primitive, "Axis2");
+            data.Axis3 = NewVector3(primitive, "Axis3");
+            data.Deviation = NewVector3(primitive, "Deviation");
+            data.Width1 = NewVector3(primitive, "Width1");
+            data.Height1 = NewVector3(primitive, "Height1");
+            data.Width2 = NewVector3(primitive, "Width2");
+            data.Height2 = NewVector3(primitive, "Height2");
+            return data;
+        }
+
+        static IpbVector3* NewVector3(IpmPrimitive primitive, String sKey)
+        {
+            IpbVector3? value = primitive.Vector(sKey);
+            if (value.HasValue == false)
+            {
+                return null;
+            }
+            IpbVector3* p = (IpbVector3*)Module1.@new(24ul);
+            *p = value.Value;
+            return p;
+        }
+
+        /// <summary>
+        /// The element's name on its comments, without its number when IsRemoveElmNo().
+        /// </summary>
+        void SetElementComments(ConnectData data)
+        {
+            String sName = IsRemoveElmNo() ? Module1.TrimAfterColon(data.Name) : data.Name;
+            data.RevitElement.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).Set(sName);
+        }
+
+        /// <summary>
+        /// The first type of a family file, loaded once per file with a FamilyOption; null when the
+        /// file is missing.
+        /// </summary>
+        Autodesk.Revit.DB.FamilySymbol LoadFamilySymbolOnce(Autodesk.Revit.DB.Document CachedDoc, String sFilePath)
+        {
+            if (String.IsNullOrEmpty(sFilePath) || File.Exists(sFilePath) == false)
+            {
+                return null;
+            }
+            String sFamilyName = Path.GetFileNameWithoutExtension(sFilePath);
+            if (m_hLoadedFamilyFilePath.Contains(sFilePath) == false)
+            {
+                Autodesk.Revit.DB.Family loaded = null;
+                Autodesk.Revit.DB.FamilySymbol unused = null;
+                LoadFamilyOrFamilySymbol(CachedDoc, sFilePath, null, ref loaded, ref unused);
+                m_hLoadedFamilyFilePath.Add(sFilePath);
+            }
+            Autodesk.Revit.DB.Family family = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.Family)).FirstOrDefault(e => e.Name == sFamilyName) as Autodesk.Revit.DB.Family;
+            if (family == null)
+            {
+                return null;
+            }
+            Autodesk.Revit.DB.FamilySymbol symbol = family.GetFamilySymbolIds()
+                .Select(id => CachedDoc.GetElement(id) as Autodesk.Revit.DB.FamilySymbol).First();
+            if (symbol.IsActive == false)
+            {
+                symbol.Activate();
+            }
+            return symbol;
+        }
+
+        /// <summary>
+        /// An instance of the family file placed at the primitive's RefPoint; null when the family
+        /// can't be had.
+        /// </summary>
+        Autodesk.Revit.DB.FamilyInstance PlaceFamilyInstance(Autodesk.Revit.DB.Document CachedDoc, String sFilePath, ConnectData data,
+            Autodesk.Revit.DB.Structure.StructuralType eStructuralType)
+        {
+            Autodesk.Revit.DB.FamilySymbol symbol = LoadFamilySymbolOnce(CachedDoc, sFilePath);
+            if (symbol == null)
+            {
+                return null;
+            }
+            Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+            return CachedDoc.Create.NewFamilyInstance(RefPoint, symbol, eStructuralType);
+        }
+
+        /// <summary>
+        /// The library's family file of a pipe fitting, or null for a kind that has none.
+        /// </summary>
+        String GetPipeFittingFamilyPath(IpmPrimitiveElement.ElementType eType)
+        {
+            String sName;
+            switch (eType)
+            {
+                case IpmPrimitiveElement.ElementType.ElPipeElbow: sName = "Elbow"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeUbend: sName = "UBend"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeTee: sName = "Tee"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeFlange: sName = "Flange"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeReducer: sName = "Reducer"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeCap: sName = "Cap"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeSleeve: sName = "Sleeve"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeValve: sName = "Valve"; break;
+                case IpmPrimitiveElement.ElementType.ElPipeBox: sName = "Box"; break;
+                default: return null;
+            }
+            return m_hLibraryPath == null ? null : Path.Combine(m_hLibraryPath, "Pipe", sName + ".rfa");
+        }
+
+        /// <summary>
+        /// Pipes (cylinders) and pipe fittings, each turned onto its scanned axes.
+        /// </summary>
+        void ImportPipes(Autodesk.Revit.DB.Document CachedDoc)
+        {
+            if (m_hToTexturePath != null)
+            {
+                Directory.CreateDirectory(Path.Combine(m_hToTexturePath, "Simple"));
+                Directory.CreateDirectory(Path.Combine(m_hToTexturePath, "Detail"));
+            }
+
+            foreach (IpmPrimitive primitive in IpmModelReader.GetPrimitives(m_pPipeFiles))
+            {
+                ConnectData data = NewConnectData(primitive);
+                m_hPipeConnectList.Add(data);
+
+                if (data.IsTypePipeCylinder())
+                {
+                    Autodesk.Revit.DB.XYZ spoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis = new Autodesk.Revit.DB.XYZ(data.Axis1->X, data.Axis1->Y, data.Axis1->Z).Normalize();
+                    Autodesk.Revit.DB.XYZ epoint = spoint + axis * (data.Length / 304.8);
+
+                    Autodesk.Revit.DB.Plumbing.PipeType pipeType = m_pPipeSegmentDefaultType as Autodesk.Revit.DB.Plumbing.PipeType;
+                    GetPipeType(data, spoint, epoint, ref pipeType);
+                    // Labelling without an MEP template has no supply or drainage type to take.
+                    pipeType = pipeType ?? m_pPipeSegmentDefaultType as Autodesk.Revit.DB.Plumbing.PipeType;
+
+                    Autodesk.Revit.DB.Plumbing.Pipe pipe = Autodesk.Revit.DB.Plumbing.Pipe.Create(CachedDoc, m_pPipingSystemTypeDefault.Id, pipeType.Id,
+                        Autodesk.Revit.DB.ElementId.InvalidElementId, spoint, epoint);
+                    pipe.Diameter = data.Radius1 * 2 / 304.8;
+                    data.RevitElement = pipe;
+                    data.PipeMaterialSegment = pipe.PipeSegment;
+                    SetElementComments(data);
+
+                    Int32 iTextureId = primitive.Integer("TextureId", -1);
+                    if (IsLoadTexture() && iTextureId >= 0 && m_hFromTexturePath != null)
+                    {
+                        CopyTextureFile(iTextureId, true, false, false);
+                        data.TextureFile = GetToSimplePath(iTextureId);
+                        AddTexturePipeCylinder(CachedDoc, data);
+                    }
+                    continue;
+                }
+
+                Autodesk.Revit.DB.FamilyInstance instance = PlaceFamilyInstance(CachedDoc, GetPipeFittingFamilyPath(data.ElementType), data,
+                    Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+                if (instance == null)
+                {
+                    continue;
+                }
+                data.RevitElement = instance;
+                SetElementComments(data);
+
+                switch (data.ElementType)
+                {
+                    case IpmPrimitiveElement.ElementType.ElPipeElbow:
+                    case IpmPrimitiveElement.ElementType.ElPipeUbend:
+                        AlignPipeElbow(CachedDoc, data);
+                        break;
+                    case IpmPrimitiveElement.ElementType.ElPipeTee:
+                        AlignPipeTee(CachedDoc, data);
+                        break;
+                    case IpmPrimitiveElement.ElementType.ElPipeValve:
+                        AlignPipeValve(CachedDoc, data);
+                        break;
+                    case IpmPrimitiveElement.ElementType.ElPipeBox:
+                        AlignPipeBox(CachedDoc, data);
+                        break;
+                    default:
+                        AlignPipeFlange(CachedDoc, data);
+                        break;
+                }
+            }
+
+            if (IsEnableMepTemplate() == false)
+            {
+                GC.KeepAlive(this);
+                return;
+            }
+            HashSet<Autodesk.Revit.DB.ElementId> hHashSupplyIds = null;
+            foreach (ConnectData data in m_hPipeConnectList)
+            {
+                if (data.IsTypePipeCylinder())
+                {
+                    ExpandPipeType(data, ref hHashSupplyIds);
+                }
+            }
+            PostExpandPipeType(hHashSupplyIds);
+            GC.KeepAlive(this);
+        }
+    }
+}
