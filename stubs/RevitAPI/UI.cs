@@ -47,3 +47,16 @@ namespace Autodesk.Revit.DB
 {
     public class ElementSet : System.Collections.Generic.List<Element> { }
 }
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode { Manual = 1, ReadOnly = 2 }
+
+    /// <summary>How Revit runs a command's transactions; Revit refuses a command without it.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TransactionAttribute : Attribute
+    {
+        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
+        public TransactionMode Mode { get; }
+    }
+}
