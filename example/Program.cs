@@ -34,10 +34,11 @@ internal static class Program
 
         foreach (Element e in new FilteredElementCollector(doc).WhereElementIsNotElementType().Where(e => e.Location != null))
         {
-            string type = e is FamilyInstance fi ? fi.Symbol.Name : e is Autodesk.Revit.DB.Plumbing.Pipe p ? p.PipeType.Name : "";
+            string type = e is FamilyInstance fi ? fi.Symbol.Name : e is Autodesk.Revit.DB.Plumbing.Pipe p ? p.PipeType.Name
+                : e is Autodesk.Revit.DB.Mechanical.Duct d ? d.DuctType.Name : "";
             string position = e.Location is LocationPoint lp ? Mm(lp.Point)
                 : e.Location is LocationCurve lc ? Mm(lc.Curve.GetEndPoint(0)) + " - " + Mm(lc.Curve.GetEndPoint(1)) : "";
-            Console.WriteLine($"{e.Category?.Name,-18} {type,-12} {e.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString(),-10} {position}");
+            Console.WriteLine($"{e.Category?.Name,-18} {type,-16} {e.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString(),-10} {position}");
             ConnectorManager connectors = e is MEPCurve curve ? curve.ConnectorManager : (e as FamilyInstance)?.MEPModel?.ConnectorManager;
             foreach (Connector c in connectors?.Connectors.Cast<Connector>() ?? Enumerable.Empty<Connector>())
                 Console.WriteLine($"{"",-18} connector at {Mm(c.Origin)} facing {Dir(c.CoordinateSystem.BasisZ)}");

@@ -3,6 +3,7 @@
 // new project documents. A host program, such as the example under example/, creates it.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
 
@@ -29,7 +30,7 @@ namespace Autodesk.Revit.ApplicationServices
         public IList<Autodesk.Revit.DB.Visual.Asset> GetAssets(Autodesk.Revit.DB.Visual.AssetType assetType) =>
             new List<Autodesk.Revit.DB.Visual.Asset> { Autodesk.Revit.DB.Visual.Asset.CreateGeneric() };
 
-        /// <summary>A new project with the default pipe type, segment and piping system type.</summary>
+        /// <summary>A new project with the default pipe, duct and system types.</summary>
         public Document NewProjectDocument(UnitSystem unitSystem)
         {
             Document doc = new Document(this, unitSystem == UnitSystem.Metric ? DisplayUnit.METRIC : DisplayUnit.IMPERIAL, null, false);
@@ -38,6 +39,9 @@ namespace Autodesk.Revit.ApplicationServices
                 PipeSegment segment = NewPipeSegment(doc, "Default");
                 NewPipeType(doc, "Standard", segment);
                 new PipingSystemType(doc, "Domestic Cold Water");
+                new Autodesk.Revit.DB.Mechanical.DuctType(doc, "Rectangular Duct", ConnectorProfileType.Rectangular);
+                new Autodesk.Revit.DB.Mechanical.DuctType(doc, "Round Duct", ConnectorProfileType.Round);
+                new Autodesk.Revit.DB.Mechanical.MechanicalSystemType(doc, "Supply Air");
             });
             return doc;
         }
@@ -46,7 +50,7 @@ namespace Autodesk.Revit.ApplicationServices
         public Document OpenDocumentFile(string fileName)
         {
             List<string[]> lines = new List<string[]>(ContentFile.Read(fileName));
-            bool isFamily = lines.Exists(f => f[0] == "family");
+            bool isFamily = string.Equals(Path.GetExtension(fileName), ".rfa", StringComparison.OrdinalIgnoreCase);
             DisplayUnit unit = lines.Exists(f => f[0] == "units" && f[1] == "imperial") ? DisplayUnit.IMPERIAL : DisplayUnit.METRIC;
             Document doc = new Document(this, unit, fileName, isFamily);
             if (isFamily)

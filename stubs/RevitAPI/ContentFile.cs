@@ -2,7 +2,7 @@
 // binary formats are replaced by one plain text format that this stand-in reads and writes:
 //
 //   # a comment                          blank lines and comments are skipped
-//   family <name>                        a family file: the family's name
+//   family <name>                        a family file (.rfa): its name, by default the file's
 //   category <BuiltInCategory>           its category, e.g. OST_PipeFitting
 //   symbol <name>                        one type of the family (none: one type named as the family)
 //   connector ox oy oz zx zy zz xx xy xz a connector: origin, its BasisZ (pointing out of the

@@ -104,10 +104,21 @@ namespace Autodesk.Revit.DB
 
         public override Location Location => new LocationCurve(m_hLine);
         public ConnectorManager ConnectorManager => new ConnectorManager(this, EndFrames);
+        private double m_dWidth, m_dHeight;
         public double Diameter
         {
             get { return m_dDiameter; }
             set { double old = m_dDiameter; Document.Record(() => m_dDiameter = old); m_dDiameter = value; }
+        }
+        public double Width
+        {
+            get { return m_dWidth; }
+            set { double old = m_dWidth; Document.Record(() => m_dWidth = old); m_dWidth = value; }
+        }
+        public double Height
+        {
+            get { return m_dHeight; }
+            set { double old = m_dHeight; Document.Record(() => m_dHeight = old); m_dHeight = value; }
         }
 
         /// <summary>One connector at each end, its BasisZ pointing out of the curve; both share BasisX.</summary>
@@ -191,6 +202,11 @@ namespace Autodesk.Revit.DB
             return copy;
         }
     }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public enum ConnectorProfileType { Invalid = -1, Round, Rectangular, Oval }
 }
 
 namespace Autodesk.Revit.DB.Structure
@@ -291,5 +307,40 @@ namespace Autodesk.Revit.Creation
                     .SetFailingElements(new List<ElementId> { instance.Id }));
             return instance;
         }
+    }
+}
+
+namespace Autodesk.Revit.DB.Mechanical
+{
+    public class DuctType : MEPCurveType
+    {
+        internal DuctType(Document document, string name, ConnectorProfileType shape) : base(document, BuiltInCategory.OST_DuctCurves)
+        {
+            Name = name;
+            Shape = shape;
+        }
+        public ConnectorProfileType Shape { get; }
+    }
+
+    public class MechanicalSystemType : MEPSystemType
+    {
+        internal MechanicalSystemType(Document document, string name) : base(document) { Name = name; }
+    }
+
+    public class Duct : MEPCurve
+    {
+        private Duct(Document document, XYZ start, XYZ end) : base(document, BuiltInCategory.OST_DuctCurves, start, end) { }
+
+        public static Duct Create(Document document, ElementId systemTypeId, ElementId ductTypeId, ElementId levelId, XYZ startPoint, XYZ endPoint)
+        {
+            DuctType type = document.GetElement(ductTypeId) as DuctType
+                ?? throw new Autodesk.Revit.Exceptions.ArgumentException("ductTypeId is not a duct type.");
+            if (!(document.GetElement(systemTypeId) is MechanicalSystemType))
+                throw new Autodesk.Revit.Exceptions.ArgumentException("systemTypeId is not a mechanical system type.");
+            return new Duct(document, startPoint, endPoint) { DuctType = type, MEPSystemTypeId = systemTypeId };
+        }
+
+        public DuctType DuctType { get; private set; }
+        public ElementId MEPSystemTypeId { get; private set; }
     }
 }

@@ -7,14 +7,14 @@ namespace InfiPoints4Revit.Tests
 {
     public class PipeImportTests
     {
-        private static XYZ Mm(double x, double y, double z) => new XYZ(x / 304.8, y / 304.8, z / 304.8);
+        internal static XYZ Mm(double x, double y, double z) => new XYZ(x / 304.8, y / 304.8, z / 304.8);
 
-        private static void AssertNear(XYZ expected, XYZ actual) =>
+        internal static void AssertNear(XYZ expected, XYZ actual) =>
             Assert.True(expected.IsAlmostEqualTo(actual, 1e-6), $"expected {expected}, got {actual}");
 
         /// <summary>Every connector of the fitting faces one of the axes and lies on the line
         /// through <paramref name="centre"/> along it.</summary>
-        private static void AssertConnectorsOnAxes(Element fitting, XYZ centre, params XYZ[] axes)
+        internal static void AssertConnectorsOnAxes(Element fitting, XYZ centre, params XYZ[] axes)
         {
             var connectors = Module1.GetConnectorManager(fitting).Connectors.Cast<Connector>().ToList();
             Assert.Equal(axes.Length, connectors.Count);

@@ -120,6 +120,7 @@ namespace InfiPoints4Revit.Tests
             Setting("Path", "CreateFamilyPath", Path.Combine(Revit.Folder, "created"));
             Setting("Pipe", "PipeSlopeMax", "30");
             Setting("Pipe", "PipeSlopeExpand", "0");
+            Setting("Duct", "LoadCableTrayFamily", "1");
             TextureFolder = Path.Combine(Revit.Folder, "tex");
             foreach (string quality in new[] { "Simple", "Detail" })
             {

@@ -64,6 +64,7 @@ namespace InfiPoints4Revit
             {
                 LoadMepTemplate(CachedDoc);
                 ImportPipes(CachedDoc);
+                ImportDucts(CachedDoc);
             }
             catch (Exception)
             {
@@ -109,6 +110,7 @@ namespace InfiPoints4Revit
 
             SetPipeSlopeMax(LoadSettingNumber("Pipe", "PipeSlopeMax", 0.0));
             SetPipeSlopeExpand(LoadSettingNumber("Pipe", "PipeSlopeExpand", 0.0) != 0.0);
+            m_bLoadCableTrayFamily = LoadSettingNumber("Duct", "LoadCableTrayFamily", 0.0) != 0.0;
         }
 
         /// <summary>
@@ -292,6 +294,119 @@ namespace InfiPoints4Revit
                 default: return null;
             }
             return m_hLibraryPath == null ? null : Path.Combine(m_hLibraryPath, "Pipe", sName + ".rfa");
+        }
+
+        /// <summary>
+        /// The library's family file of a duct or cable-tray fitting, or null for a kind that has none.
+        /// </summary>
+        String GetDuctFittingFamilyPath(IpmPrimitiveElement.ElementType eType)
+        {
+            String sFolder = "Duct";
+            String sName;
+            switch (eType)
+            {
+                case IpmPrimitiveElement.ElementType.ElDuctElbow: sName = "DuctElbow"; break;
+                case IpmPrimitiveElement.ElementType.ElDuctTee: sName = "DuctTee"; break;
+                case IpmPrimitiveElement.ElementType.ElDuctReducer: sName = "DuctReducer"; break;
+                case IpmPrimitiveElement.ElementType.ElDuctHopper: sName = "DuctHopper"; break;
+                case IpmPrimitiveElement.ElementType.ElDuctCap: sName = "DuctCap"; break;
+                case IpmPrimitiveElement.ElementType.ElDuctScurve: sName = "DuctScurve"; break;
+                case IpmPrimitiveElement.ElementType.ElDuctConnection: sName = "DuctConnection"; break;
+                case IpmPrimitiveElement.ElementType.CABLE_TRAY_ELBOW_MODEL: sFolder = "CableTray"; sName = "TrayElbow"; break;
+                case IpmPrimitiveElement.ElementType.CABLE_TRAY_SCURVE_MODEL: sFolder = "CableTray"; sName = "TrayScurve"; break;
+                default: return null;
+            }
+            return m_hLibraryPath == null ? null : Path.Combine(m_hLibraryPath, sFolder, sName + ".rfa");
+        }
+
+        /// <summary>
+        /// Straight ducts, duct fittings and cable-tray fittings. A duct fitting is turned by the
+        /// frame its primitive carries; a cable-tray fitting that can't be made is listed by name.
+        /// </summary>
+        void ImportDucts(Autodesk.Revit.DB.Document CachedDoc)
+        {
+            Autodesk.Revit.DB.Mechanical.MechanicalSystemType systemType = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.Mechanical.MechanicalSystemType)).FirstElement() as Autodesk.Revit.DB.Mechanical.MechanicalSystemType;
+
+            foreach (IpmPrimitive primitive in IpmModelReader.GetPrimitives(m_pDuctFiles))
+            {
+                ConnectData data = NewConnectData(primitive);
+                m_hDuctConnectList.Add(data);
+
+                if (data.IsTypeDuctStraight())
+                {
+                    Autodesk.Revit.DB.XYZ spoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                    Autodesk.Revit.DB.XYZ axis = new Autodesk.Revit.DB.XYZ(data.Axis1->X, data.Axis1->Y, data.Axis1->Z).Normalize();
+                    Autodesk.Revit.DB.XYZ epoint = spoint + axis * (data.Length / 304.8);
+                    Boolean bRound = data.Width1 == null && data.Radius1 > 0;
+                    Autodesk.Revit.DB.ConnectorProfileType eShape = bRound ? Autodesk.Revit.DB.ConnectorProfileType.Round : Autodesk.Revit.DB.ConnectorProfileType.Rectangular;
+                    Autodesk.Revit.DB.Element ductType = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                        .OfClass(typeof(Autodesk.Revit.DB.Mechanical.DuctType)).First(e => ((Autodesk.Revit.DB.Mechanical.DuctType)e).Shape == eShape);
+
+                    Autodesk.Revit.DB.Mechanical.Duct duct = Autodesk.Revit.DB.Mechanical.Duct.Create(CachedDoc, systemType.Id, ductType.Id,
+                        Autodesk.Revit.DB.ElementId.InvalidElementId, spoint, epoint);
+                    if (bRound)
+                    {
+                        duct.Diameter = data.Radius1 * 2 / 304.8;
+                    }
+                    else
+                    {
+                        duct.Width = new Autodesk.Revit.DB.XYZ(data.Width1->X, data.Width1->Y, data.Width1->Z).GetLength() / 304.8;
+                        duct.Height = new Autodesk.Revit.DB.XYZ(data.Height1->X, data.Height1->Y, data.Height1->Z).GetLength() / 304.8;
+                    }
+                    data.RevitElement = duct;
+                    SetElementComments(data);
+                    continue;
+                }
+
+                Boolean bCableTray = IsCableTrayTargetType(data);
+                Autodesk.Revit.DB.FamilyInstance instance = null;
+                if (bCableTray == false || m_bLoadCableTrayFamily)
+                {
+                    instance = PlaceFamilyInstance(CachedDoc, GetDuctFittingFamilyPath(data.ElementType), data,
+                        Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+                }
+                if (instance == null)
+                {
+                    if (bCableTray)
+                    {
+                        m_hNotCreatedCableTrayNames.Add(data.Name);
+                    }
+                    continue;
+                }
+                data.RevitElement = instance;
+                SetElementComments(data);
+
+                if (bCableTray)
+                {
+                    AlignCableTrayElbow(CachedDoc, data);
+                }
+                else if (data.ElementType == IpmPrimitiveElement.ElementType.ElDuctScurve)
+                {
+                    AlignDuctScurve(CachedDoc, data);
+                }
+                else if (data.ElementType == IpmPrimitiveElement.ElementType.ElDuctConnection || (data.Axis2 != null && data.Axis3 != null))
+                {
+                    AlignDuctConnection(CachedDoc, data);
+                }
+                else if (data.Axis2 != null)
+                {
+                    AlignPipeElbow(CachedDoc, data);
+                }
+                else if (data.Axis3 != null)
+                {
+                    AlignPipeTee(CachedDoc, data);
+                }
+                else if (data.Width1 != null && data.Height1 != null)
+                {
+                    AlignDuctScurve(CachedDoc, data);
+                }
+                else
+                {
+                    AlignPipeFlange(CachedDoc, data);
+                }
+            }
+            GC.KeepAlive(this);
         }
 
         /// <summary>
