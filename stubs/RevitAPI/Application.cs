@@ -30,7 +30,7 @@ namespace Autodesk.Revit.ApplicationServices
         public IList<Autodesk.Revit.DB.Visual.Asset> GetAssets(Autodesk.Revit.DB.Visual.AssetType assetType) =>
             new List<Autodesk.Revit.DB.Visual.Asset> { Autodesk.Revit.DB.Visual.Asset.CreateGeneric() };
 
-        /// <summary>A new project with the default pipe, duct and system types.</summary>
+        /// <summary>A new project with a level and the default pipe, duct and system types.</summary>
         public Document NewProjectDocument(UnitSystem unitSystem)
         {
             Document doc = new Document(this, unitSystem == UnitSystem.Metric ? DisplayUnit.METRIC : DisplayUnit.IMPERIAL, null, false);
@@ -42,6 +42,7 @@ namespace Autodesk.Revit.ApplicationServices
                 new Autodesk.Revit.DB.Mechanical.DuctType(doc, "Rectangular Duct", ConnectorProfileType.Rectangular);
                 new Autodesk.Revit.DB.Mechanical.DuctType(doc, "Round Duct", ConnectorProfileType.Round);
                 new Autodesk.Revit.DB.Mechanical.MechanicalSystemType(doc, "Supply Air");
+                Level.Create(doc, 0).Name = "Level 1";
             });
             return doc;
         }

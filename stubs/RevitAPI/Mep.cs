@@ -75,9 +75,26 @@ namespace Autodesk.Revit.DB
             base.Name = symbol.Name;
         }
 
+        /// <summary>A member along a line: its X along the line, its Z square to it (upward where it
+        /// can be). One section family serves both: its category follows the structural type.</summary>
+        internal FamilyInstance(FamilySymbol symbol, Line line, StructuralType structuralType)
+            : this(symbol, line.GetEndPoint(0), structuralType)
+        {
+            XYZ x = line.Direction;
+            XYZ z = (XYZ.BasisZ - x * x.Z).GetLength() > 1e-9 ? (XYZ.BasisZ - x * x.Z).Normalize() : XYZ.BasisY.CrossProduct(x).Normalize();
+            m_hTransform.BasisX = x;
+            m_hTransform.BasisZ = z;
+            m_hTransform.BasisY = z.CrossProduct(x);
+            m_dLength = line.Length;
+            m_eCategory = structuralType == StructuralType.Column ? BuiltInCategory.OST_StructuralColumns : BuiltInCategory.OST_StructuralFraming;
+        }
+
+        private readonly double m_dLength;
         public FamilySymbol Symbol { get; }
         public StructuralType StructuralType { get; }
-        public override Location Location => new LocationPoint(m_hTransform.Origin);
+        public override Location Location => m_dLength > 0
+            ? (Location)new LocationCurve(Line.CreateBound(m_hTransform.Origin, m_hTransform.Origin + m_hTransform.BasisX * m_dLength))
+            : new LocationPoint(m_hTransform.Origin);
         public XYZ HandOrientation => m_hTransform.BasisX;
         public XYZ FacingOrientation => m_hTransform.BasisY;
 
@@ -207,6 +224,13 @@ namespace Autodesk.Revit.DB
 namespace Autodesk.Revit.DB
 {
     public enum ConnectorProfileType { Invalid = -1, Round, Rectangular, Oval }
+
+    public class Level : Element
+    {
+        private Level(Document document, double elevation) : base(document, BuiltInCategory.OST_Levels) { Elevation = elevation; }
+        public double Elevation { get; }
+        public static Level Create(Document document, double elevation) => new Level(document, elevation);
+    }
 }
 
 namespace Autodesk.Revit.DB.Structure
@@ -299,13 +323,25 @@ namespace Autodesk.Revit.Creation
 
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType)
         {
-            if (symbol.Document != m_doc || !symbol.IsActive)
-                throw new Autodesk.Revit.Exceptions.ArgumentException("The symbol is not active in this document.");
+            CheckSymbol(symbol);
             FamilyInstance instance = new FamilyInstance(symbol, location, structuralType);
             if (m_doc.Elements.OfType<FamilyInstance>().Any(i => i != instance && i.Symbol == symbol && i.GetTransform().Origin.IsAlmostEqualTo(location)))
                 m_doc.PostFailure(new FailureMessage(BuiltInFailures.OverlapFailures.DuplicateInstances)
                     .SetFailingElements(new List<ElementId> { instance.Id }));
             return instance;
+        }
+
+        /// <summary>A beam, brace or column along a line (Revit takes a slanted column so).</summary>
+        public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType)
+        {
+            CheckSymbol(symbol);
+            return new FamilyInstance(symbol, (Line)curve, structuralType);
+        }
+
+        private void CheckSymbol(FamilySymbol symbol)
+        {
+            if (symbol.Document != m_doc || !symbol.IsActive)
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The symbol is not active in this document.");
         }
     }
 }

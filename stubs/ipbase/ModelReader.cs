@@ -13,7 +13,8 @@
 //   Length, Move, Radius1, Radius2, Radius3, MajorRadius, Connection1, Connection2, Connection3
 //   TextureId, LenU, LenV, OffsetU, OffsetV, Angle  texture (TextureId: <id>.png under the texture folder)
 //   PlaneType, Normal, BasePos1, BasePos2, SlopeAngle, BoxPlaneNo   planes
-//   Section sizes of steel: Height, Width, Web, Flange
+// A steel member runs from RefPoint along DirU for Length, its section's up along DirV and its
+// size in Width1 / Height1.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

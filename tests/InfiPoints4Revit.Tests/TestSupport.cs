@@ -121,6 +121,7 @@ namespace InfiPoints4Revit.Tests
             Setting("Pipe", "PipeSlopeMax", "30");
             Setting("Pipe", "PipeSlopeExpand", "0");
             Setting("Duct", "LoadCableTrayFamily", "1");
+            Setting("Steel", "StructuralFrameThresholdAngle", "5");
             TextureFolder = Path.Combine(Revit.Folder, "tex");
             foreach (string quality in new[] { "Simple", "Detail" })
             {

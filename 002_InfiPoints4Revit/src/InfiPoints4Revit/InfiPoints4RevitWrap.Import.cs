@@ -65,6 +65,7 @@ namespace InfiPoints4Revit
                 LoadMepTemplate(CachedDoc);
                 ImportPipes(CachedDoc);
                 ImportDucts(CachedDoc);
+                ImportSteel(CachedDoc);
             }
             catch (Exception)
             {
@@ -111,6 +112,7 @@ namespace InfiPoints4Revit
             SetPipeSlopeMax(LoadSettingNumber("Pipe", "PipeSlopeMax", 0.0));
             SetPipeSlopeExpand(LoadSettingNumber("Pipe", "PipeSlopeExpand", 0.0) != 0.0);
             m_bLoadCableTrayFamily = LoadSettingNumber("Duct", "LoadCableTrayFamily", 0.0) != 0.0;
+            SetStructuralFrameThresholdAngle(LoadSettingNumber("Steel", "StructuralFrameThresholdAngle", GetStructuralFrameThresholdAngle()));
         }
 
         /// <summary>
@@ -404,6 +406,50 @@ namespace InfiPoints4Revit
                 else
                 {
                     AlignPipeFlange(CachedDoc, data);
+                }
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Steel members: within the threshold angle of vertical a structural column, otherwise
+        /// structural framing, each from RefPoint along DirU for its length, its section turned
+        /// about the member axis to follow DirV.
+        /// </summary>
+        void ImportSteel(Autodesk.Revit.DB.Document CachedDoc)
+        {
+            Autodesk.Revit.DB.Level level = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.Level)).FirstElement() as Autodesk.Revit.DB.Level;
+
+            foreach (IpmPrimitive primitive in IpmModelReader.GetPrimitives(m_pSteelFiles))
+            {
+                ConnectData data = NewConnectData(primitive);
+                Autodesk.Revit.DB.XYZ spoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+                Autodesk.Revit.DB.XYZ dir = new Autodesk.Revit.DB.XYZ(data.DirU->X, data.DirU->Y, data.DirU->Z).Normalize();
+                Autodesk.Revit.DB.XYZ epoint = spoint + dir * (data.Length / 304.8);
+
+                double dFromVertical = Module1.RadiansToDegrees(Math.Min(dir.AngleTo(Autodesk.Revit.DB.XYZ.BasisZ), dir.AngleTo(Autodesk.Revit.DB.XYZ.BasisZ.Negate())));
+                Boolean bColumn = dFromVertical <= GetStructuralFrameThresholdAngle();
+                (bColumn ? m_hColumnElements : m_hSteelElements).Add(data);
+
+                String sSection = data.ElementType.ToString().Replace("ElSteel", "");
+                Autodesk.Revit.DB.FamilySymbol symbol = m_hLibraryPath == null ? null
+                    : LoadFamilySymbolOnce(CachedDoc, Path.Combine(m_hLibraryPath, "Structural", (sSection == "" ? "Custom" : sSection) + ".rfa"));
+                if (symbol == null)
+                {
+                    continue;
+                }
+
+                Autodesk.Revit.DB.FamilyInstance instance = CachedDoc.Create.NewFamilyInstance(Autodesk.Revit.DB.Line.CreateBound(spoint, epoint), symbol, level,
+                    bColumn ? Autodesk.Revit.DB.Structure.StructuralType.Column : Autodesk.Revit.DB.Structure.StructuralType.Beam);
+                data.RevitElement = instance;
+                SetElementComments(data);
+
+                if (data.DirV != null)
+                {
+                    Autodesk.Revit.DB.XYZ up = new Autodesk.Revit.DB.XYZ(data.DirV->X, data.DirV->Y, data.DirV->Z);
+                    up = (up - dir * up.DotProduct(dir)).Normalize();
+                    RotateElement(CachedDoc, instance.Id, spoint, instance.GetTransform().BasisZ, up);
                 }
             }
             GC.KeepAlive(this);
