@@ -1,5 +1,5 @@
 // The example host: does Revit's part and no more. It reads the add-in's manifest, creates the
-// stand-in Revit application (its library pointing at the stand-in library) and a new project,
+// stand-in Revit application (its library and family templates pointing at the stand-ins) and a new project,
 // loads the command class that the manifest names, runs it, then lists what the project holds.
 // Usage: InfiPoints4RevitExample.exe [command class name, e.g. ImportCommand]
 using System;
@@ -23,6 +23,7 @@ internal static class Program
 
         Application app = new Application();
         app.SetLibraryPaths(new Dictionary<string, string> { ["Library"] = Path.Combine(folder, "Library") });
+        app.FamilyTemplatePath = Path.Combine(folder, "FamilyTemplates");
         Document doc = app.NewProjectDocument(UnitSystem.Metric);
         UIApplication uiApp = new UIApplication(app) { ActiveUIDocument = new UIDocument(doc) };
 
@@ -35,7 +36,7 @@ internal static class Program
         foreach (Element e in new FilteredElementCollector(doc).WhereElementIsNotElementType().Where(e => e.Location != null))
         {
             string type = e is FamilyInstance fi ? fi.Symbol.Name : e is Autodesk.Revit.DB.Plumbing.Pipe p ? p.PipeType.Name
-                : e is Autodesk.Revit.DB.Mechanical.Duct d ? d.DuctType.Name : "";
+                : e is Autodesk.Revit.DB.Mechanical.Duct d ? d.DuctType.Name : e is Wall w ? w.WallType.Name : "";
             string position = e.Location is LocationPoint lp ? Mm(lp.Point)
                 : e.Location is LocationCurve lc ? Mm(lc.Curve.GetEndPoint(0)) + " - " + Mm(lc.Curve.GetEndPoint(1)) : "";
             Console.WriteLine($"{e.Category?.Name,-18} {type,-16} {e.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString(),-10} {position}");

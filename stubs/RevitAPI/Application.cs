@@ -43,7 +43,20 @@ namespace Autodesk.Revit.ApplicationServices
                 new Autodesk.Revit.DB.Mechanical.DuctType(doc, "Round Duct", ConnectorProfileType.Round);
                 new Autodesk.Revit.DB.Mechanical.MechanicalSystemType(doc, "Supply Air");
                 Level.Create(doc, 0).Name = "Level 1";
+                new WallType(doc, "Generic - 200mm", 200 / 304.8);
             });
+            return doc;
+        }
+
+        /// <summary>The folder of the family templates (Options > File Locations).</summary>
+        public string FamilyTemplatePath { get; set; } = "";
+
+        /// <summary>A new family document from a family template (.rft): its category, parameters and connectors.</summary>
+        public Document NewFamilyDocument(string templateFileName)
+        {
+            Document doc = new Document(this, DisplayUnit.METRIC, null, true);
+            doc.m_hFamilyDefinition = FamilyDefinition.Read(templateFileName);
+            doc.m_hFamilyDefinition.Symbols.Clear();
             return doc;
         }
 

@@ -5,6 +5,7 @@
 //   family <name>                        a family file (.rfa): its name, by default the file's
 //   category <BuiltInCategory>           its category, e.g. OST_PipeFitting
 //   symbol <name>                        one type of the family (none: one type named as the family)
+//   parameter <name> [default]           an instance parameter of the family (a number; Material: an id)
 //   connector ox oy oz zx zy zz xx xy xz a connector: origin, its BasisZ (pointing out of the
 //                                        fitting) and BasisX, in the family's coordinates, feet
 //   units metric|imperial                a template or project: its display units
@@ -40,6 +41,7 @@ namespace Autodesk.Revit.DB
                 lines.Add("family " + Path.GetFileNameWithoutExtension(path));
                 lines.Add("category " + def.Category);
                 lines.AddRange(def.Symbols.Select(s => "symbol " + s));
+                lines.AddRange(def.Parameters.Select(p => "parameter " + p.Key + " " + N(p.Value)));
                 lines.AddRange(def.Connectors.Select(c => "connector " + string.Join(" ",
                     new[] { c.Origin, c.BasisZ, c.BasisX }.SelectMany(v => new[] { v.X, v.Y, v.Z }).Select(N))));
             }

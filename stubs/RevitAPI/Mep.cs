@@ -90,6 +90,7 @@ namespace Autodesk.Revit.DB
         }
 
         private readonly double m_dLength;
+        internal override IDictionary<string, double> DefinedParameters() => Symbol.Family.m_hDefinition.Parameters;
         public FamilySymbol Symbol { get; }
         public StructuralType StructuralType { get; }
         public override Location Location => m_dLength > 0

@@ -32,7 +32,8 @@ namespace InfiPoints4Revit.Tests
 
             Assert.Equal(Result.Succeeded, Run(new ImportCommand(), fx));
             Assert.Equal(4, fx.All<Autodesk.Revit.DB.Plumbing.Pipe>().Count());
-            Assert.Equal(9, fx.All<FamilyInstance>().Count());
+            Assert.Equal(11, fx.All<FamilyInstance>().Count());
+            Assert.Single(fx.All<Wall>());
             Assert.Equal(2, fx.All<Autodesk.Revit.DB.Mechanical.Duct>().Count());
             Assert.True(File.Exists(Path.Combine(fx.Revit.Folder, "out", "Simple", "1.png")));
         }

@@ -122,6 +122,9 @@ namespace InfiPoints4Revit.Tests
             Setting("Pipe", "PipeSlopeExpand", "0");
             Setting("Duct", "LoadCableTrayFamily", "1");
             Setting("Steel", "StructuralFrameThresholdAngle", "5");
+            Setting("Plane", "DefWallWidth", "200");
+            Setting("Plane", "ConvertAsBox", "1");
+            Setting("Plane", "LoadTextureForPlane", "1");
             TextureFolder = Path.Combine(Revit.Folder, "tex");
             foreach (string quality in new[] { "Simple", "Detail" })
             {

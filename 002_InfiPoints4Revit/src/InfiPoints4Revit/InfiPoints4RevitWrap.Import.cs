@@ -66,6 +66,7 @@ namespace InfiPoints4Revit
                 ImportPipes(CachedDoc);
                 ImportDucts(CachedDoc);
                 ImportSteel(CachedDoc);
+                ImportPlanes(CachedDoc);
             }
             catch (Exception)
             {
@@ -94,18 +95,27 @@ namespace InfiPoints4Revit
         }
 
         /// <summary>
-        /// Reads InfiPoints4Revit.ini. Textures are copied under TextureDestPath, or beside the model
-        /// file when it is empty.
+        /// Reads InfiPoints4Revit.ini. Empty folders default to: the product's families beside this
+        /// assembly, and "RevitTextures" and "RevitFamilies" beside the model file.
         /// </summary>
         void LoadSettings(String sFilePath)
         {
             m_hFamilyPath = LoadSetting("Path", "FamilyPath");
+            if (String.IsNullOrEmpty(m_hFamilyPath))
+            {
+                m_hFamilyPath = Path.Combine(Path.GetDirectoryName(typeof(InfiPoints4RevitWrap).Assembly.Location), "Families");
+            }
             m_hTemplatePath = LoadSetting("Path", "TemplatePath");
-            SetCreateFamilyBasePath(LoadSetting("Path", "CreateFamilyPath"));
+            String sCreateFamilyPath = LoadSetting("Path", "CreateFamilyPath");
+            if (String.IsNullOrEmpty(sCreateFamilyPath))
+            {
+                sCreateFamilyPath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sFilePath)), "RevitFamilies");
+            }
+            SetCreateFamilyBasePath(sCreateFamilyPath);
             String sToTexturePath = LoadSetting("Path", "TextureDestPath");
             if (String.IsNullOrEmpty(sToTexturePath))
             {
-                sToTexturePath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sFilePath)), "Textures");
+                sToTexturePath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sFilePath)), "RevitTextures");
             }
             SetTexturePath(m_hFromTexturePath, sToTexturePath);
 
@@ -113,6 +123,9 @@ namespace InfiPoints4Revit
             SetPipeSlopeExpand(LoadSettingNumber("Pipe", "PipeSlopeExpand", 0.0) != 0.0);
             m_bLoadCableTrayFamily = LoadSettingNumber("Duct", "LoadCableTrayFamily", 0.0) != 0.0;
             SetStructuralFrameThresholdAngle(LoadSettingNumber("Steel", "StructuralFrameThresholdAngle", GetStructuralFrameThresholdAngle()));
+            m_dDefWallWidth = LoadSettingNumber("Plane", "DefWallWidth", 200.0);
+            SetConvertAsBoxForPlane(LoadSettingNumber("Plane", "ConvertAsBox", 1.0) != 0.0);
+            SetLoadTextureForPlane(LoadSettingNumber("Plane", "LoadTextureForPlane", 1.0) != 0.0);
         }
 
         /// <summary>
@@ -223,8 +236,12 @@ namespace InfiPoints4Revit
         /// </summary>
         void SetElementComments(ConnectData data)
         {
-            String sName = IsRemoveElmNo() ? Module1.TrimAfterColon(data.Name) : data.Name;
-            data.RevitElement.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).Set(sName);
+            SetElementComments(data.RevitElement, data.Name);
+        }
+
+        void SetElementComments(Autodesk.Revit.DB.Element element, String sName)
+        {
+            element.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).Set(IsRemoveElmNo() ? Module1.TrimAfterColon(sName) : sName);
         }
 
         /// <summary>
@@ -267,13 +284,19 @@ namespace InfiPoints4Revit
         Autodesk.Revit.DB.FamilyInstance PlaceFamilyInstance(Autodesk.Revit.DB.Document CachedDoc, String sFilePath, ConnectData data,
             Autodesk.Revit.DB.Structure.StructuralType eStructuralType)
         {
+            Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
+            return PlaceFamilyInstance(CachedDoc, sFilePath, RefPoint, eStructuralType);
+        }
+
+        Autodesk.Revit.DB.FamilyInstance PlaceFamilyInstance(Autodesk.Revit.DB.Document CachedDoc, String sFilePath, Autodesk.Revit.DB.XYZ location,
+            Autodesk.Revit.DB.Structure.StructuralType eStructuralType)
+        {
             Autodesk.Revit.DB.FamilySymbol symbol = LoadFamilySymbolOnce(CachedDoc, sFilePath);
             if (symbol == null)
             {
                 return null;
             }
-            Autodesk.Revit.DB.XYZ RefPoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
-            return CachedDoc.Create.NewFamilyInstance(RefPoint, symbol, eStructuralType);
+            return CachedDoc.Create.NewFamilyInstance(location, symbol, eStructuralType);
         }
 
         /// <summary>
@@ -451,6 +474,169 @@ namespace InfiPoints4Revit
                     up = (up - dir * up.DotProduct(dir)).Normalize();
                     RotateElement(CachedDoc, instance.Id, spoint, instance.GetTransform().BasisZ, up);
                 }
+            }
+            GC.KeepAlive(this);
+        }
+
+        static Autodesk.Revit.DB.XYZ ToFeet(IpbVector3? mm)
+        {
+            return mm.HasValue ? new Autodesk.Revit.DB.XYZ(mm.Value.X / 304.8, mm.Value.Y / 304.8, mm.Value.Z / 304.8) : null;
+        }
+
+        PlaneData NewPlaneData(IpmPrimitive primitive)
+        {
+            PlaneData plane = new PlaneData();
+            PlaneType eType;
+            plane.PlnType = Enum.TryParse(primitive.Text("PlaneType"), out eType) ? eType : PlaneType.TYPE_PLANE_UNKNOWN;
+            plane.WallNrm = ToFeet(primitive.Vector("Normal"))?.Normalize();
+            plane.BaseCrvPos1 = ToFeet(primitive.Vector("BasePos1"));
+            plane.BaseCrvPos2 = ToFeet(primitive.Vector("BasePos2"));
+            plane.LenU = primitive.Number("LenU");
+            plane.LenV = primitive.Number("LenV");
+            plane.OffsetU = primitive.Number("OffsetU");
+            plane.OffsetV = primitive.Number("OffsetV");
+            plane.Angle = primitive.Number("Angle");
+            plane.SlopeAngle = primitive.Number("SlopeAngle");
+            plane.BoxPlaneNo = primitive.Integer("BoxPlaneNo", -1);
+            return plane;
+        }
+
+        /// <summary>
+        /// A wall type m_dDefWallWidth (mm) wide: the project's, or a copy of its first one.
+        /// </summary>
+        Autodesk.Revit.DB.WallType GetWallType(Autodesk.Revit.DB.Document CachedDoc)
+        {
+            List<Autodesk.Revit.DB.WallType> wallTypes = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.WallType)).Cast<Autodesk.Revit.DB.WallType>().ToList();
+            Autodesk.Revit.DB.WallType wallType = wallTypes.FirstOrDefault(t => Module1.AreDoublesEqual(t.Width, m_dDefWallWidth / 304.8));
+            if (wallType == null)
+            {
+                wallType = (Autodesk.Revit.DB.WallType)wallTypes[0].Duplicate("InfiPoints Wall " + m_dDefWallWidth.ToString() + "mm");
+                Autodesk.Revit.DB.CompoundStructure structure = wallType.GetCompoundStructure();
+                structure.SetLayerWidth(0, structure.GetLayerWidth(0) + m_dDefWallWidth / 304.8 - structure.GetWidth());
+                wallType.SetCompoundStructure(structure);
+            }
+            return wallType;
+        }
+
+        /// <summary>
+        /// A family of the free-form plane's own, made from the family template and placed at
+        /// the plane's origin; null when there is no template.
+        /// </summary>
+        Autodesk.Revit.DB.FamilyInstance CreateFreePlane(Autodesk.Revit.DB.Document CachedDoc, Autodesk.Revit.DB.XYZ origin)
+        {
+            String sTemplatePath = Path.Combine(CachedDoc.Application.FamilyTemplatePath ?? "", "GenericModel.rft");
+            if (File.Exists(sTemplatePath) == false)
+            {
+                return null;
+            }
+            Directory.CreateDirectory(m_hCreateFamilyPath);
+            String sFamilyPath = FreePlanesFamilyFilePath(CachedDoc);
+            Autodesk.Revit.DB.Document familyDoc = CachedDoc.Application.NewFamilyDocument(sTemplatePath);
+            Module1.SaveAndCloseFamily(familyDoc, sFamilyPath);
+            return PlaceFamilyInstance(CachedDoc, sFamilyPath, origin, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+        }
+
+        /// <summary>
+        /// The plane's scanned texture on a material of its own: copied (flipped for a plane facing
+        /// down), turned when the plane is turned a quarter or half turn, and sized and offset.
+        /// </summary>
+        void AddPlaneTexture(Autodesk.Revit.DB.Document CachedDoc, PlaneData plane, Int32 iTextureId)
+        {
+            FlipPlane eFlip = plane.WallNrm.Z < 0 ? FlipPlane.TYPE_PLANE_DO_FLIP : FlipPlane.TYPE_PLANE_NOT_FLIP;
+            CopyTextureFile(iTextureId, true, false, eFlip == FlipPlane.TYPE_PLANE_DO_FLIP);
+
+            String sTexture = GetToSimplePath(iTextureId);
+            Double dAngle = plane.Angle;
+            Double dLenU = plane.LenU;
+            Double dLenV = plane.LenV;
+            String sRotated = Path.Combine(m_hToTexturePath, "Simple", iTextureId.ToString() + "_" + Math.Round(dAngle).ToString() + ".png");
+            if (File.Exists(sTexture) && RotateTextureFile(sTexture, sRotated, dAngle))
+            {
+                sTexture = sRotated;
+                if (Math.Abs(Math.Abs(dAngle) - 90.0) < 1.0)
+                {
+                    dLenU = plane.LenV;
+                    dLenV = plane.LenU;
+                }
+                dAngle = 0.0;
+            }
+
+            Autodesk.Revit.DB.Material material = (Autodesk.Revit.DB.Material)CachedDoc.GetElement(
+                Autodesk.Revit.DB.Material.Create(CachedDoc, Path.GetFileNameWithoutExtension(plane.FamilyFile)));
+            if (AddTexture(CachedDoc, material, sTexture, dLenU, dLenV, plane.OffsetU, plane.OffsetV, dAngle, false))
+            {
+                plane.RevitElement.LookupParameter("Material")?.Set(material.Id);
+                plane.RevitMaterialId = material.Id;
+                plane.TextureFile = sTexture;
+            }
+        }
+
+        /// <summary>
+        /// Planes: walls on their base lines; floors, ceilings and general planes as the product's
+        /// plane family (a box when IsConvertAsBoxForPlane()); free-form planes as families of
+        /// their own. A plane that can't be made is listed by name.
+        /// </summary>
+        void ImportPlanes(Autodesk.Revit.DB.Document CachedDoc)
+        {
+            Autodesk.Revit.DB.Level level = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
+                .OfClass(typeof(Autodesk.Revit.DB.Level)).FirstElement() as Autodesk.Revit.DB.Level;
+            Directory.CreateDirectory(Path.Combine(m_hToTexturePath, "Family"));
+
+            foreach (IpmPrimitive primitive in IpmModelReader.GetPrimitives(m_pPlaneFiles))
+            {
+                PlaneData plane = NewPlaneData(primitive);
+                m_hPlaneElements.Add(plane);
+                String sName = primitive.Text("Name") ?? "";
+                Autodesk.Revit.DB.XYZ origin = ToFeet(primitive.Vector("RefPoint")) ?? plane.BaseCrvPos1;
+                Int32 iTextureId = primitive.Integer("TextureId", -1);
+
+                if (plane.PlnType == PlaneType.TYPE_PLANE_WALL)
+                {
+                    Autodesk.Revit.DB.Plane basePlane = Autodesk.Revit.DB.Plane.CreateByNormalAndOrigin(plane.WallNrm, origin);
+                    Autodesk.Revit.DB.Line baseLine = Autodesk.Revit.DB.Line.CreateBound(ProjectOnto(basePlane, plane.BaseCrvPos1), ProjectOnto(basePlane, plane.BaseCrvPos2));
+                    plane.RevitElement = Autodesk.Revit.DB.Wall.Create(CachedDoc, baseLine, GetWallType(CachedDoc).Id, level.Id, plane.LenV / 304.8, 0, false, false);
+                    SetElementComments(plane.RevitElement, sName);
+                    continue;
+                }
+
+                Autodesk.Revit.DB.FamilyInstance instance;
+                if (plane.PlnType == PlaneType.TYPE_PLANE_FREE)
+                {
+                    instance = CreateFreePlane(CachedDoc, origin);
+                }
+                else
+                {
+                    plane.FamilyFile = Path.Combine(getAdditionalFamilyPath() ?? "", "GENERAL_PLANE" + GetUnitStr(GetDisplayUnitSystem(CachedDoc)) + ".rfa");
+                    Boolean bTexture = IsLoadTexture() && IsLoadTextureForPlane() && iTextureId >= 0 && m_hFromTexturePath != null && File.Exists(plane.FamilyFile);
+                    if (bTexture)
+                    {
+                        plane.FamilyFile = CopyPlaneFamily(CachedDoc, plane.FamilyFile);
+                    }
+                    instance = PlaceFamilyInstance(CachedDoc, plane.FamilyFile, origin, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+                    if (instance != null)
+                    {
+                        instance.LookupParameter("Width")?.Set(plane.LenU / 304.8);
+                        instance.LookupParameter("Height")?.Set(plane.LenV / 304.8);
+                        instance.LookupParameter("Thickness")?.Set(IsConvertAsBoxForPlane() ? m_dDefWallWidth / 304.8 : 0.0);
+                    }
+                    plane.RevitElement = instance;
+                    if (instance != null && bTexture)
+                    {
+                        AddPlaneTexture(CachedDoc, plane, iTextureId);
+                    }
+                }
+
+                if (instance == null)
+                {
+                    m_hNotCreatedPlaneNames.Add(sName);
+                    continue;
+                }
+                plane.RevitElement = instance;
+                plane.RevitFamily = instance.Symbol.Family;
+                SetElementComments(instance, sName);
+                Autodesk.Revit.DB.Transform transform = instance.GetTransform();
+                RotateElement(CachedDoc, instance.Id, origin, transform.BasisZ, plane.WallNrm, transform.BasisX, false);
             }
             GC.KeepAlive(this);
         }

@@ -1826,7 +1826,7 @@ namespace InfiPoints4Revit
             //単位系の決定
             string postFix = GetUnitStr(displayUnitSystem);
 
-            string folderPath = m_hCreateFamilyPath + "\\";
+            string folderPath = m_hCreateFamilyPath;
             string filename = "FREE_FORM_PLANE" + postFix + "_";
             //直接rvtファイルをいじることがあるので、番号を決定できるようにしよう
 
@@ -1835,7 +1835,7 @@ namespace InfiPoints4Revit
             string fileNameWithoutExtension = filename + count.ToString();
             string fileName = fileNameWithoutExtension + ".rfa";
 
-            string fullFilPath = (folderPath + fileName);
+            string fullFilPath = Path.Combine(folderPath, fileName);
 
             GC.KeepAlive(this);
 
@@ -1857,7 +1857,7 @@ namespace InfiPoints4Revit
 
             string postFix = GetUnitStr(displayUnitSystem);
 
-            string folderPath = m_hToTexturePath + @"\Family\";
+            string folderPath = Path.Combine(m_hToTexturePath, "Family");
             string filename = "GENERAL_PLANE" + postFix + "_";
             //直接rvtファイルをいじることがあるので、番号を決定できるようにしよう
 
@@ -1866,7 +1866,7 @@ namespace InfiPoints4Revit
             string fileNameWithoutExtension = filename + count.ToString();
             string fileName = fileNameWithoutExtension + ".rfa";
 
-            string fullFilPath = (folderPath + fileName);
+            string fullFilPath = Path.Combine(folderPath, fileName);
 
             // File.Copy without overwrite throws if the numbered name already exists.
             System.IO.File.Copy(sSrcFilePath, fullFilPath);

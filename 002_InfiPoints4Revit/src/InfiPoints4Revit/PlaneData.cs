@@ -41,7 +41,7 @@ namespace InfiPoints4Revit
 
         #region Variables
 
-        PlaneType      m_ePlaneType;
+        InfiPoints4RevitWrap.PlaneType m_ePlaneType;
         /// <summary>
         /// Disposal does not clear or release the Revit element, family or material references.
         /// Their lifetime stays with the Revit document.
@@ -79,7 +79,7 @@ namespace InfiPoints4Revit
         /// </summary>
         public PlaneData()
         {
-            m_ePlaneType = PlaneType.TYPE_PLANE_UNKNOWN;
+            m_ePlaneType = InfiPoints4RevitWrap.PlaneType.TYPE_PLANE_UNKNOWN;
             m_RevitElement = null;
             m_RevitFamily = null;
             m_RevitMaterialId = null;
@@ -105,7 +105,7 @@ namespace InfiPoints4Revit
 
         #region PropertiesofPlaneData
 
-        public PlaneType PlnType
+        public InfiPoints4RevitWrap.PlaneType PlnType
         {
             get { return m_ePlaneType; }
             set { m_ePlaneType = value; }
