@@ -68,5 +68,22 @@ namespace InfiPoints4Revit.Tests
                 Assert.Equal("", wrap.LoadRvtStringFile(section, missing));
             }
         }
+
+        [Fact]
+        public unsafe void SaveRvtStringFile_ReplacesTheKeyOrAddsItsSection()
+        {
+            var wrap = new InfiPoints4RevitWrap();
+            fixed (char* section = "Scratch", key = "Added", pipe = "Pipe", supply = "SupplyPipeType")
+            {
+                wrap.SaveRvtStringFile(section, key, "x");
+                wrap.SaveRvtStringFile(section, key, "y");
+                Assert.Equal("y", wrap.LoadRvtStringFile(section, key));
+                wrap.SaveRvtStringFile(pipe, supply, "Supply");
+                Assert.Equal("Supply", wrap.LoadRvtStringFile(pipe, supply));
+            }
+            string ini = System.IO.File.ReadAllText(System.IO.Path.Combine(ImportFixture.Output, "InfiPoints4Revit.ini"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(ini, "^Added=", System.Text.RegularExpressions.RegexOptions.Multiline));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(ini, "^SupplyPipeType=", System.Text.RegularExpressions.RegexOptions.Multiline));
+        }
     }
 }
