@@ -62,9 +62,9 @@ namespace InfiPoints4Revit.Tests
         public unsafe void LoadRvtStringFile_ReadsTheShippedIni()
         {
             var wrap = new InfiPoints4RevitWrap();
-            fixed (char* section = "pipe", key = "PIPESLOPEMAX", missing = "NoSuchKey")
+            fixed (char* section = "steel", key = "STRUCTURALFRAMETHRESHOLDANGLE", missing = "NoSuchKey")
             {
-                Assert.Equal(30.0, Module1.ParseInvariantDouble(wrap.LoadRvtStringFile(section, key)));
+                Assert.Equal(5.0, Module1.ParseInvariantDouble(wrap.LoadRvtStringFile(section, key)));
                 Assert.Equal("", wrap.LoadRvtStringFile(section, missing));
             }
         }
