@@ -133,6 +133,14 @@ namespace InfiPoints4Revit.Tests
         }
 
         [Fact]
+        public void TeeWhoseBranchIsAlreadyTurned_StillTurnsItsRun()
+        {
+            using var fx = new ImportFixture();
+            Assert.True(fx.ImportLines("ElPipeTee Group=1 Id=5 Name=T RefPoint=0,0,0 Axis1=0,0,1 Axis3=0,1,0"));
+            PipeImportTests.AssertConnectorsOnAxes(fx.Named<FamilyInstance>("T"), XYZ.Zero, new XYZ(0, 0, -1), new XYZ(0, 0, 1), new XYZ(0, 1, 0));
+        }
+
+        [Fact]
         public void UnreadableModel_BuildsNothing()
         {
             using var fx = new ImportFixture();
