@@ -103,11 +103,13 @@ namespace InfiPoints4Revit.Tests
     using Autodesk.Revit.DB;
 
     /// <summary>A project with the stand-in library, settings written as the settings dialog
-    /// would, and a texture folder holding 1.png.</summary>
+    /// would (the settings file is put back as it was on Dispose), and a texture folder holding 1.png.</summary>
     public sealed class ImportFixture : IDisposable
     {
         public static readonly string Output = Path.GetDirectoryName(typeof(ImportFixture).Assembly.Location);
         public static readonly string Library = Path.Combine(Output, "Library");
+        private static readonly string Ini = Path.Combine(Output, "InfiPoints4Revit.ini");
+        private readonly string m_sIniBefore = File.ReadAllText(Ini);
 
         public ImportFixture(UnitSystem units = UnitSystem.Metric, string template = "Templates/Plumbing.rte")
         {
@@ -153,6 +155,11 @@ namespace InfiPoints4Revit.Tests
         public T Named<T>(string comment) where T : Element =>
             All<T>().Single(e => e.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString() == comment);
 
-        public void Dispose() { Wrap.Dispose(); Revit.Dispose(); }
+        public void Dispose()
+        {
+            File.WriteAllText(Ini, m_sIniBefore);
+            Wrap.Dispose();
+            Revit.Dispose();
+        }
     }
 }
