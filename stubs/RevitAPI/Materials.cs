@@ -77,7 +77,6 @@ namespace Autodesk.Revit.DB.Visual
         public string Name { get; }
         public int NumberOfConnectedProperties => m_hConnected.Count;
         public AssetProperty GetConnectedProperty(int index) => m_hConnected[index];
-        public Asset GetSingleConnectedAsset() => m_hConnected.FirstOrDefault();
 
         /// <summary>Connects a new asset of <paramref name="schemaId"/>; only "UnifiedBitmapSchema" is known here.</summary>
         public void AddConnectedAsset(string schemaId)
@@ -93,8 +92,6 @@ namespace Autodesk.Revit.DB.Visual
             m_hConnected.Clear();
             m_hConnected.Add(bitmap);
         }
-
-        public void RemoveConnectedAsset() => m_hConnected.Clear();
 
         internal virtual AssetProperty Clone()
         {
@@ -193,7 +190,6 @@ namespace Autodesk.Revit.DB.Visual
         }
 
         public void Cancel() { m_hElement = null; }
-        public bool IsActive => m_hElement != null;
         public void Dispose() { m_hElement = null; }
     }
 }

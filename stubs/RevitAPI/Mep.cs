@@ -24,7 +24,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Connector> m_hItems = new List<Connector>();
         public int Size => m_hItems.Count;
-        public bool IsEmpty => m_hItems.Count == 0;
         public void Insert(Connector item) => m_hItems.Add(item);
         public IEnumerator GetEnumerator() => m_hItems.GetEnumerator();
     }
@@ -96,8 +95,6 @@ namespace Autodesk.Revit.DB
         public override Location Location => m_dLength > 0
             ? (Location)new LocationCurve(Line.CreateBound(m_hTransform.Origin, m_hTransform.Origin + m_hTransform.BasisX * m_dLength))
             : new LocationPoint(m_hTransform.Origin);
-        public XYZ HandOrientation => m_hTransform.BasisX;
-        public XYZ FacingOrientation => m_hTransform.BasisY;
 
         /// <summary>Null for a family without connectors, as for a non-MEP family in Revit.</summary>
         public MEPModel MEPModel => Symbol.Family.m_hDefinition.Connectors.Count == 0 ? null
@@ -116,8 +113,7 @@ namespace Autodesk.Revit.DB
             double offAxis = new[] { XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ }
                 .Min(a => Math.Min(m_hLine.Direction.AngleTo(a), m_hLine.Direction.AngleTo(a.Negate())));
             if (offAxis > 1e-9 && offAxis < 0.2 * Math.PI / 180)
-                document.PostFailure(new FailureMessage(BuiltInFailures.InaccurateFailures.InaccurateLine)
-                    .SetFailingElements(new List<ElementId> { Id }));
+                document.PostFailure(new FailureMessage(BuiltInFailures.InaccurateFailures.InaccurateLine));
         }
 
         public override Location Location => new LocationCurve(m_hLine);
@@ -291,11 +287,8 @@ namespace Autodesk.Revit.DB.Plumbing
                 throw new Autodesk.Revit.Exceptions.ArgumentException("systemTypeId is not a piping system type.");
             Pipe pipe = new Pipe(document, startPoint, endPoint);
             pipe.m_hPipeType = type;
-            pipe.SystemTypeId = systemTypeId;
             return pipe;
         }
-
-        public ElementId SystemTypeId { get; private set; }
 
         public PipeType PipeType
         {
@@ -327,8 +320,7 @@ namespace Autodesk.Revit.Creation
             CheckSymbol(symbol);
             FamilyInstance instance = new FamilyInstance(symbol, location, structuralType);
             if (m_doc.Elements.OfType<FamilyInstance>().Any(i => i != instance && i.Symbol == symbol && i.GetTransform().Origin.IsAlmostEqualTo(location)))
-                m_doc.PostFailure(new FailureMessage(BuiltInFailures.OverlapFailures.DuplicateInstances)
-                    .SetFailingElements(new List<ElementId> { instance.Id }));
+                m_doc.PostFailure(new FailureMessage(BuiltInFailures.OverlapFailures.DuplicateInstances));
             return instance;
         }
 
@@ -374,10 +366,9 @@ namespace Autodesk.Revit.DB.Mechanical
                 ?? throw new Autodesk.Revit.Exceptions.ArgumentException("ductTypeId is not a duct type.");
             if (!(document.GetElement(systemTypeId) is MechanicalSystemType))
                 throw new Autodesk.Revit.Exceptions.ArgumentException("systemTypeId is not a mechanical system type.");
-            return new Duct(document, startPoint, endPoint) { DuctType = type, MEPSystemTypeId = systemTypeId };
+            return new Duct(document, startPoint, endPoint) { DuctType = type };
         }
 
         public DuctType DuctType { get; private set; }
-        public ElementId MEPSystemTypeId { get; private set; }
     }
 }

@@ -29,7 +29,6 @@ namespace Autodesk.Revit.DB
             m_doc.m_iOpenTransactions++;
             return m_eStatus = TransactionStatus.Started;
         }
-        public TransactionStatus Start(string transactionName) { Name = transactionName; return Start(); }
 
         public TransactionStatus Commit()
         {
@@ -60,9 +59,6 @@ namespace Autodesk.Revit.DB
             return m_eStatus = TransactionStatus.RolledBack;
         }
 
-        public TransactionStatus GetStatus() => m_eStatus;
-        public bool HasStarted() => m_eStatus != TransactionStatus.Uninitialized;
-        public bool HasEnded() => m_eStatus == TransactionStatus.Committed || m_eStatus == TransactionStatus.RolledBack;
         public FailureHandlingOptions GetFailureHandlingOptions() => m_hOptions;
         public void SetFailureHandlingOptions(FailureHandlingOptions options) { m_hOptions = options; }
 
@@ -116,7 +112,6 @@ namespace Autodesk.Revit.DB
             m_doc.m_iOpenTransactions--;
         }
 
-        public TransactionStatus GetStatus() => m_eStatus;
         public void Dispose()
         {
             if (m_eStatus == TransactionStatus.Started) RollBack();
@@ -157,12 +152,9 @@ namespace Autodesk.Revit.DB
     public class FailureMessage
     {
         private readonly FailureDefinitionId m_id;
-        private ICollection<ElementId> m_hFailing = new List<ElementId>();
         public FailureMessage(FailureDefinitionId id) { m_id = id; }
         public FailureDefinitionId GetFailureDefinitionId() => m_id;
         public FailureSeverity GetSeverity() => FailureSeverity.Warning;
-        public FailureMessage SetFailingElements(ICollection<ElementId> idsToSet) { m_hFailing = idsToSet; return this; }
-        public ICollection<ElementId> GetFailingElements() => m_hFailing;
     }
 
     public class FailureMessageAccessor
@@ -171,7 +163,6 @@ namespace Autodesk.Revit.DB
         internal FailureMessageAccessor(FailureMessage message) { m_hMessage = message; }
         public FailureDefinitionId GetFailureDefinitionId() => m_hMessage.GetFailureDefinitionId();
         public FailureSeverity GetSeverity() => m_hMessage.GetSeverity();
-        public ICollection<ElementId> GetFailingElementIds() => m_hMessage.GetFailingElements();
     }
 
     public class FailuresAccessor
@@ -180,7 +171,6 @@ namespace Autodesk.Revit.DB
         internal List<FailureMessage> Remaining { get; }
         internal FailuresAccessor(Document document, List<FailureMessage> posted) { m_doc = document; Remaining = posted.ToList(); }
 
-        public Document GetDocument() => m_doc;
         public IList<FailureMessageAccessor> GetFailureMessages() => Remaining.Select(m => new FailureMessageAccessor(m)).ToList();
         public void DeleteWarning(FailureMessageAccessor failure)
         {
@@ -188,7 +178,6 @@ namespace Autodesk.Revit.DB
                 throw new Autodesk.Revit.Exceptions.ArgumentException("The failure is not a warning.");
             Remaining.Remove(failure.m_hMessage);
         }
-        public void DeleteAllWarnings() => Remaining.RemoveAll(m => m.GetSeverity() == FailureSeverity.Warning);
     }
 
     public interface IFailuresPreprocessor

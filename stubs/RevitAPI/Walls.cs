@@ -1,6 +1,5 @@
 // Stand-in for Revit's walls (Autodesk.Revit.DB): a wall on a base line with a height and a wall
-// type whose width is that of its compound structure, and new family documents from a family
-// template (Application.NewFamilyDocument).
+// type whose width is that of its compound structure.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -9,7 +8,6 @@ namespace Autodesk.Revit.DB
     public class CompoundStructure
     {
         internal List<double> m_hLayers = new List<double>();
-        public int LayerCount => m_hLayers.Count;
         public double GetWidth() => m_hLayers.Sum();
         public double GetLayerWidth(int layerIdx) => m_hLayers[layerIdx];
         public void SetLayerWidth(int layerIdx, double width) => m_hLayers[layerIdx] = width;
@@ -46,16 +44,13 @@ namespace Autodesk.Revit.DB
                 ?? throw new Autodesk.Revit.Exceptions.ArgumentException("wallTypeId is not a wall type.");
             if (!(curve is Line line) || height <= 0)
                 throw new Autodesk.Revit.Exceptions.ArgumentException("A wall needs a line and a positive height.");
-            return new Wall(document, line) { WallType = type, Height = height, Flipped = flip };
+            return new Wall(document, line) { WallType = type, Height = height };
         }
 
         public WallType WallType { get; private set; }
         public double Width => WallType.Width;
         /// <summary>The unconnected height, in feet.</summary>
         public double Height { get; private set; }
-        public bool Flipped { get; private set; }
-        /// <summary>The exterior side: to the right of the base line, looking down.</summary>
-        public XYZ Orientation => (Flipped ? -1 : 1) * m_hLine.Direction.CrossProduct(XYZ.BasisZ).Normalize();
         public override Location Location => new LocationCurve(m_hLine);
 
         internal override void ApplyTransform(Transform transform)
