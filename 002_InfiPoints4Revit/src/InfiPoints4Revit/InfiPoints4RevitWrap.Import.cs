@@ -361,8 +361,7 @@ namespace InfiPoints4Revit
                 if (data.IsTypeDuctStraight())
                 {
                     Autodesk.Revit.DB.XYZ spoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis = new Autodesk.Revit.DB.XYZ(data.Axis1->X, data.Axis1->Y, data.Axis1->Z).Normalize();
-                    Autodesk.Revit.DB.XYZ epoint = spoint + axis * (data.Length / 304.8);
+                    Autodesk.Revit.DB.XYZ epoint = GetEndPoint(spoint, data.Axis1, data.Length);
                     Boolean bRound = data.Width1 == null && data.Radius1 > 0;
                     Autodesk.Revit.DB.ConnectorProfileType eShape = bRound ? Autodesk.Revit.DB.ConnectorProfileType.Round : Autodesk.Revit.DB.ConnectorProfileType.Rectangular;
                     Autodesk.Revit.DB.Element ductType = new Autodesk.Revit.DB.FilteredElementCollector(CachedDoc)
@@ -448,8 +447,8 @@ namespace InfiPoints4Revit
             {
                 ConnectData data = NewConnectData(primitive);
                 Autodesk.Revit.DB.XYZ spoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
-                Autodesk.Revit.DB.XYZ dir = new Autodesk.Revit.DB.XYZ(data.DirU->X, data.DirU->Y, data.DirU->Z).Normalize();
-                Autodesk.Revit.DB.XYZ epoint = spoint + dir * (data.Length / 304.8);
+                Autodesk.Revit.DB.XYZ epoint = GetEndPoint(spoint, data.DirU, data.Length);
+                Autodesk.Revit.DB.XYZ dir = (epoint - spoint).Normalize();
 
                 double dFromVertical = Module1.RadiansToDegrees(Math.Min(dir.AngleTo(Autodesk.Revit.DB.XYZ.BasisZ), dir.AngleTo(Autodesk.Revit.DB.XYZ.BasisZ.Negate())));
                 Boolean bColumn = dFromVertical <= GetStructuralFrameThresholdAngle();
@@ -476,6 +475,14 @@ namespace InfiPoints4Revit
                 }
             }
             GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// The far end of a straight member: from spoint (feet) along the axis for the length (mm).
+        /// </summary>
+        static Autodesk.Revit.DB.XYZ GetEndPoint(Autodesk.Revit.DB.XYZ spoint, IpbVector3* pAxis, float fLength)
+        {
+            return spoint + new Autodesk.Revit.DB.XYZ(pAxis->X, pAxis->Y, pAxis->Z).Normalize() * (fLength / 304.8);
         }
 
         static Autodesk.Revit.DB.XYZ ToFeet(IpbVector3? mm)
@@ -660,8 +667,7 @@ namespace InfiPoints4Revit
                 if (data.IsTypePipeCylinder())
                 {
                     Autodesk.Revit.DB.XYZ spoint = new Autodesk.Revit.DB.XYZ(data.RefPoint->X / 304.8, data.RefPoint->Y / 304.8, data.RefPoint->Z / 304.8);
-                    Autodesk.Revit.DB.XYZ axis = new Autodesk.Revit.DB.XYZ(data.Axis1->X, data.Axis1->Y, data.Axis1->Z).Normalize();
-                    Autodesk.Revit.DB.XYZ epoint = spoint + axis * (data.Length / 304.8);
+                    Autodesk.Revit.DB.XYZ epoint = GetEndPoint(spoint, data.Axis1, data.Length);
 
                     Autodesk.Revit.DB.Plumbing.PipeType pipeType = m_pPipeSegmentDefaultType as Autodesk.Revit.DB.Plumbing.PipeType;
                     GetPipeType(data, spoint, epoint, ref pipeType);
