@@ -51,6 +51,23 @@ namespace InfiPoints4Revit.Tests
         }
 
         [Fact]
+        public void CeilingImportedTwice_FlipsTheCopyAndLeavesTheSourceAsItIs()
+        {
+            using var fx = new ImportFixture();
+            fx.Wrap.SetLoadTexture(true);
+            string source = Path.Combine(fx.TextureFolder, "Simple", "1.png");
+            byte[] before = File.ReadAllBytes(source);
+            string ceiling = "ElPlane PlaneType=TYPE_PLANE_CEILING Id=1 Name=C1 RefPoint=0,0,3000 Normal=0,0,-1 LenU=2000 LenV=1000 TextureId=1";
+            foreach (int pass in new[] { 1, 2 })
+            {
+                Assert.True(fx.ImportLines(ceiling));
+                Assert.Equal(before, File.ReadAllBytes(source));
+                using var copy = new Bitmap(Path.Combine(fx.Revit.Folder, "out", "Simple", "1.png"));
+                Assert.Equal(Color.Red.ToArgb(), copy.GetPixel(3, 0).ToArgb());
+            }
+        }
+
+        [Fact]
         public void FreeFormPlaneWithoutTemplate_IsListedAsNotCreated()
         {
             using var fx = new ImportFixture();

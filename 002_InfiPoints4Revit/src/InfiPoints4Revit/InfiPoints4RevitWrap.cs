@@ -1664,14 +1664,13 @@ namespace InfiPoints4Revit
                 {
                     if (File.Exists(sFromSimpleFilePath) == true)
                     {
-                        if (bFlip == true)
-                        {
-                            // The flip rewrites the source file in place before it is copied, so
-                            // calling this twice with bFlip set flips it back.
-                            FlipTexture(sFromSimpleFilePath);
-                        }
                         // The destination is overwritten regardless of bOverwrite.
                         File.Copy(sFromSimpleFilePath, sToSimpleFilePath, true);
+                        if (bFlip == true)
+                        {
+                            // The copy is flipped, so the scanned source stays as it is.
+                            FlipTexture(sToSimpleFilePath);
+                        }
 
                         if (m_bCutoutTexture)
                         {
@@ -1694,14 +1693,10 @@ namespace InfiPoints4Revit
                 return false;
             }
 
-            System.Drawing.Image image;
-            // The image is cloned into a new Bitmap and the source is disposed first.
-            // Image.FromFile keeps the file locked, so saving over the same path would otherwise
-            // fail.
-            using (System.Drawing.Image source = System.Drawing.Image.FromFile(sTexturePath))
-            {
-                image = new System.Drawing.Bitmap(source);
-            }
+            // The image is read from the file's bytes: Image.FromFile keeps the file locked, so
+            // saving over the same path would fail, and libgdiplus can't flip a Bitmap copied
+            // from another image.
+            System.Drawing.Image image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(sTexturePath)));
             if (image == null)
             {
                 GC.KeepAlive(this);
