@@ -232,13 +232,12 @@ internal partial class Module1
 
 	internal static string TrimAfterColon(string strName)
 	{
-		// Keeps the text before the last colon and also drops the one character just before it, so
-		// "Wall :A" gives "Wall". A colon at index 0 makes the length -1 and throws. Text without
-		// a colon is returned unchanged.
+		// Keeps the text before the last colon without the spaces that end it, so "Wall :A" and
+		// "Wall:A" give "Wall" and ":A" gives "". Text without a colon is returned unchanged.
 		int num = strName.LastIndexOf(":");
 		if (0 <= num)
 		{
-			strName = strName.Substring(0, checked(num - 1));
+			strName = strName.Substring(0, num).TrimEnd();
 		}
 		return strName;
 	}

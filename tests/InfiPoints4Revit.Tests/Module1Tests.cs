@@ -49,11 +49,11 @@ namespace InfiPoints4Revit.Tests
         }
 
         [Fact]
-        public void TrimAfterColon_DropsTheNumberAndTheCharacterBeforeTheColon()
+        public void TrimAfterColon_DropsTheNumberAndTheSpaceBeforeTheColon()
         {
             Assert.Equal("Wall", Module1.TrimAfterColon("Wall :A"));
             Assert.Equal("Pipe", Module1.TrimAfterColon("Pipe"));
-            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.TrimAfterColon(":1"));
+            Assert.Equal("", Module1.TrimAfterColon(":1"));
         }
 
         [Fact]

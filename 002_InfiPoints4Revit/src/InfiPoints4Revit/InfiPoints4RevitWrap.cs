@@ -1768,7 +1768,7 @@ namespace InfiPoints4Revit
         {
             if (sFromFileName != null && sToFileName != null)
             {
-                System.Drawing.Image image = System.Drawing.Image.FromFile(sFromFileName);
+                using System.Drawing.Image image = System.Drawing.Image.FromFile(sFromFileName);
                 if (image == null)
                 {
                     GC.KeepAlive(this);
@@ -1796,8 +1796,8 @@ namespace InfiPoints4Revit
                     return false;
                 }
 
-                // The loaded image is never disposed here, so the source file stays locked until
-                // finalisation; sToFileName must differ from sFromFileName.
+                // The loaded image keeps the source file locked until it is disposed on return, so
+                // sToFileName must differ from sFromFileName.
                 image.Save(sToFileName, System.Drawing.Imaging.ImageFormat.Png);
                 GC.KeepAlive(this);
                 return true;
