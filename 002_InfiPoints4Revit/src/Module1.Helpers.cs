@@ -21,32 +21,14 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNearZero(double d)
 	{
-		int result;
 		// The absolute tolerance is 1e-5 in whatever units the caller passes.
-		if (Math.Abs(d) < 0.00001)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result != 0;
+		return Math.Abs(d) < 0.00001;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool AreDoublesEqual(double d1, double d2)
 	{
-		int result;
-		if (Math.Abs(d1 - d2) < 0.00001)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result != 0;
+		return Math.Abs(d1 - d2) < 0.00001;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -105,64 +87,60 @@ internal partial class Module1
 
 	internal static AMaterial GetMaterialById(Document CachedDoc, ElementId matlId)
 	{
-		AMaterial result = null;
-		if (CachedDoc != null && !(matlId == null))
+		if (CachedDoc != null && matlId != null)
 		{
 			return CachedDoc.GetElement(matlId) as AMaterial;
 		}
-		return result;
+		return null;
 	}
 
 	internal static string GetMaterialTexturePath(Document CachedDoc, AMaterial matl)
 	{
 		string result = null;
 		ElementId elementId = matl.AppearanceAssetId;
-		checked
+		if (elementId == null)
 		{
-			if (elementId == null)
-			{
-				return result;
-			}
-			AppearanceAssetElement appearanceAssetElement = CachedDoc.GetElement(elementId) as AppearanceAssetElement;
-			if (appearanceAssetElement == null)
-			{
-				return result;
-			}
-			RAPI.Visual.Asset renderingAsset = appearanceAssetElement.GetRenderingAsset();
-			if (renderingAsset == null)
-			{
-				return result;
-			}
-			int size = ((RAPI.Visual.AssetProperties)renderingAsset).Size;
-			int num = 0;
-			if (0 < size)
-			{
-				// Every property is scanned without stopping early, so the last bitmap found wins.
-				while (true)
-				{
-					RAPI.Visual.AssetProperty assetProperty = ((RAPI.Visual.AssetProperties)renderingAsset).Get(num);
-					if (assetProperty.NumberOfConnectedProperties >= 1)
-					{
-						RAPI.Visual.Asset asset = assetProperty.GetConnectedProperty(0) as RAPI.Visual.Asset;
-						// Both schema names hold the bitmap path under the same property key.
-						if (((RAPI.Visual.AssetProperty)asset).Name == "UnifiedBitmapSchema")
-						{
-							result = (((RAPI.Visual.AssetProperties)asset).FindByName(RAPI.Visual.UnifiedBitmap.UnifiedbitmapBitmap) as RAPI.Visual.AssetPropertyString).Value;
-						}
-						else if (((RAPI.Visual.AssetProperty)asset).Name == "UnifiedBitmap")
-						{
-							result = (((RAPI.Visual.AssetProperties)asset).FindByName(RAPI.Visual.UnifiedBitmap.UnifiedbitmapBitmap) as RAPI.Visual.AssetPropertyString).Value;
-						}
-					}
-					num++;
-					if (num >= size)
-					{
-						break;
-					}
-				}
-			}
 			return result;
 		}
+		AppearanceAssetElement appearanceAssetElement = CachedDoc.GetElement(elementId) as AppearanceAssetElement;
+		if (appearanceAssetElement == null)
+		{
+			return result;
+		}
+		RAPI.Visual.Asset renderingAsset = appearanceAssetElement.GetRenderingAsset();
+		if (renderingAsset == null)
+		{
+			return result;
+		}
+		int size = renderingAsset.Size;
+		int num = 0;
+		if (0 < size)
+		{
+			// Every property is scanned without stopping early, so the last bitmap found wins.
+			while (true)
+			{
+				RAPI.Visual.AssetProperty assetProperty = renderingAsset.Get(num);
+				if (assetProperty.NumberOfConnectedProperties >= 1)
+				{
+					RAPI.Visual.Asset asset = assetProperty.GetConnectedProperty(0) as RAPI.Visual.Asset;
+					// Both schema names hold the bitmap path under the same property key.
+					if (asset.Name == "UnifiedBitmapSchema")
+					{
+						result = (asset.FindByName(RAPI.Visual.UnifiedBitmap.UnifiedbitmapBitmap) as RAPI.Visual.AssetPropertyString).Value;
+					}
+					else if (asset.Name == "UnifiedBitmap")
+					{
+						result = (asset.FindByName(RAPI.Visual.UnifiedBitmap.UnifiedbitmapBitmap) as RAPI.Visual.AssetPropertyString).Value;
+					}
+				}
+				num++;
+				if (num >= size)
+				{
+					break;
+				}
+			}
+		}
+		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -170,29 +148,27 @@ internal partial class Module1
 	{
 		if (CachedDoc != null && matl != null)
 		{
-			string text = GetMaterialTexturePath(CachedDoc, matl);
+			string texturePath = GetMaterialTexturePath(CachedDoc, matl);
 			// A missing or empty texture path never matches either quality.
-			if (text != null && !(text == ""))
+			if (texturePath != null && texturePath != "")
 			{
-				string text4;
-				string text2;
+				string wantedFolder;
+				string otherFolder;
 				if (bQuality)
 				{
-					text4 = "Simple";
-					text2 = "Detail";
+					wantedFolder = "Simple";
+					otherFolder = "Detail";
 				}
 				else
 				{
-					text4 = "Detail";
-					text2 = "Simple";
+					wantedFolder = "Detail";
+					otherFolder = "Simple";
 				}
 				// True only when the texture's immediate parent folder is "Simple" (bQuality true)
 				// or "Detail" (false), ignoring case. For example, "C:\Tex\Simple\brick.png"
 				// matches when bQuality is true.
-				string directoryName = Path.GetDirectoryName(Path.GetDirectoryName(text));
-				string fileName = Path.GetFileName(Path.GetDirectoryName(text));
-				Path.GetFileName(text);
-				if (string.Compare(text4, fileName, ignoreCase: true) == 0 && string.Compare(text2, fileName, ignoreCase: true) != 0)
+				string folderName = Path.GetFileName(Path.GetDirectoryName(texturePath));
+				if (string.Compare(wantedFolder, folderName, ignoreCase: true) == 0 && string.Compare(otherFolder, folderName, ignoreCase: true) != 0)
 				{
 					return true;
 				}
@@ -208,16 +184,7 @@ internal partial class Module1
 	{
 		if (CachedDoc != null && matl != null)
 		{
-			int result;
-			if (IsMaterialQualityMatch(CachedDoc, matl, bQuality))
-			{
-				result = 1;
-			}
-			else
-			{
-				result = 0;
-			}
-			return (byte)result != 0;
+			return IsMaterialQualityMatch(CachedDoc, matl, bQuality);
 		}
 		return false;
 	}
@@ -227,17 +194,17 @@ internal partial class Module1
 		// Spaces are removed and commas become dots before invariant parsing, so "1 234,5" reads
 		// as 1234.5. A string holding both separators, such as "1.234,5", becomes "1.234.5" and
 		// throws.
-		return checked(double.Parse(strOrg.Trim().Replace(" ", "").Replace(",", "."), (IFormatProvider)CultureInfo.InvariantCulture));
+		return double.Parse(strOrg.Trim().Replace(" ", "").Replace(",", "."), CultureInfo.InvariantCulture);
 	}
 
 	internal static string TrimAfterColon(string strName)
 	{
 		// Keeps the text before the last colon without the spaces that end it, so "Wall :A" and
 		// "Wall:A" give "Wall" and ":A" gives "". Text without a colon is returned unchanged.
-		int num = strName.LastIndexOf(":");
-		if (0 <= num)
+		int colon = strName.LastIndexOf(":");
+		if (0 <= colon)
 		{
-			strName = strName.Substring(0, num).TrimEnd();
+			strName = strName.Substring(0, colon).TrimEnd();
 		}
 		return strName;
 	}

@@ -19,9 +19,9 @@ internal partial class Module1
 		{
 			// The count is taken before any teardown so only the last module to leave also tears
 			// down the default domain; the app domain is always uninitialised.
-			bool flag = Interlocked.Decrement(ref ModuleInitCount) == 0;
+			bool lastModule = Interlocked.Decrement(ref ModuleInitCount) == 0;
 			UninitializeAppDomain();
-			if (flag)
+			if (lastModule)
 			{
 				UninitializeDefaultDomain();
 			}
@@ -58,7 +58,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void InitializeModule(LanguageSupport* b)
 	{
-		bool flag = false;
+		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -67,14 +67,14 @@ internal partial class Module1
 			WriteHandleString((HandleSlot*)b, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			// The increment sits in a finally block of a constrained region so it cannot be
-			// interrupted halfway; flag then records exactly whether a matching decrement is owed.
+			// interrupted halfway; counted then records exactly whether a matching decrement is owed.
 			try
 			{
 			}
 			finally
 			{
 				Interlocked.Increment(ref ModuleInitCount);
-				flag = true;
+				counted = true;
 			}
 			InitializeCore(b);
 		}
@@ -82,7 +82,7 @@ internal partial class Module1
 		{
 			// Only undo the count if it was actually raised; otherwise a failure before the
 			// increment would drive the count below its true value.
-			if (flag)
+			if (counted)
 			{
 				DecrementAndCleanup(b, ex);
 			}
@@ -90,11 +90,11 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (flag)
+			if (counted)
 			{
 				DecrementAndCleanup(b, null);
 			}
-			ThrowModuleLoadException(ReadHandleString((HandleSlot*)b), (Exception)null);
+			ThrowModuleLoadException(ReadHandleString((HandleSlot*)b), null);
 		}
 	}
 
@@ -103,8 +103,7 @@ internal partial class Module1
 	{
 		// The slot holds a GCHandle stored as a 64-bit integer; it must have been filled by
 		// AllocHandleSlot first.
-		nint intPtr = new IntPtr(*(long*)b);
-		GCHandle gCHandle = (GCHandle)intPtr;
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)b);
 		return (string)gCHandle.Target;
 	}
 
@@ -112,8 +111,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe HandleSlot* WriteHandleString(HandleSlot* b, string t)
 	{
-		nint intPtr = new IntPtr(*(long*)b);
-		GCHandle gCHandle = (GCHandle)intPtr;
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)b);
 		// Replaces the handle's target in place, so the slot keeps the same handle value.
 		gCHandle.Target = t;
 		return b;
@@ -123,8 +121,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void FreeHandleSlot(HandleSlot* b)
 	{
-		nint intPtr = new IntPtr(*(long*)b);
-		GCHandle gCHandle = (GCHandle)intPtr;
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)b);
 		// Zeroing the slot after Free keeps a stale handle value from being freed or read again.
 		gCHandle.Free();
 		*(long*)b = 0L;
@@ -136,8 +133,7 @@ internal partial class Module1
 	{
 		// Allocates an empty normal handle; its target is set later by WriteHandleString.
 		GCHandle gCHandle = GCHandle.Alloc(null);
-		nint intPtr = (nint)gCHandle;
-		*(long*)b = (long)intPtr;
+		*(long*)b = (long)(IntPtr)gCHandle;
 		return b;
 	}
 
@@ -156,8 +152,7 @@ internal partial class Module1
 		// handle.
 		if (ExitSentinelHandle != null)
 		{
-			nint intPtr = new IntPtr(ExitSentinelHandle);
-			return (ValueType)GCHandle.FromIntPtr(intPtr);
+			return GCHandle.FromIntPtr(new IntPtr(ExitSentinelHandle));
 		}
 		return null;
 	}
@@ -177,7 +172,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockObjectSet()
 	{
-		return (GetLockObject() != null) ? true : false;
+		return GetLockObject() != null;
 	}
 
 	[SecurityCritical]
@@ -298,7 +293,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static void TidyFacetRegistry(_Fac_tidy_reg_t* A_0)
+	internal unsafe static void TidyFacetRegistry(_Fac_tidy_reg_t* registry)
 	{
 		if (FacetListHead != null)
 		{
@@ -315,16 +310,16 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void* ReleaseFacetNode(_Fac_node* A_0, uint A_1)
+	internal unsafe static void* ReleaseFacetNode(_Fac_node* node, uint flags)
 	{
-		DestroyFacetNode(A_0);
+		DestroyFacetNode(node);
 		// Bit 0 of the flags decides whether the memory is freed as well as destroyed, so the node
 		// can also be destroyed in place.
-		if ((A_1 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
-			delete(A_0, 16uL);
+			delete(node, 16uL);
 		}
-		return A_0;
+		return node;
 	}
 
 	internal unsafe static void RegisterFacetTidy()

@@ -28,13 +28,13 @@ namespace msclr.interop
 		private unsafe void ReleaseOnDispose()
 		{
 			// The buffer is released with array delete, so _ptr must come from an array new.
-			Module1.DeleteArray((void*)_ptr);
+			Module1.DeleteArray(_ptr);
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void ReleaseOnFinalize()
 		{
-			Module1.DeleteArray((void*)_ptr);
+			Module1.DeleteArray(_ptr);
 			GC.KeepAlive(this);
 		}
 
@@ -42,14 +42,14 @@ namespace msclr.interop
 		/// Both paths free the same buffer; disposing twice would free it twice, since _ptr is not
 		/// cleared.
 		/// </summary>
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (!A_0)
+			if (!disposing)
 			{
 				ReleaseOnFinalize();
 				return;
 			}
-			Module1.DeleteArray((void*)_ptr);
+			Module1.DeleteArray(_ptr);
 			GC.KeepAlive(this);
 		}
 
@@ -81,9 +81,9 @@ namespace msclr.interop
 		/// <summary>
 		/// Disposal frees the buffer on both the dispose and the finalize paths.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (!A_0)
+			if (!disposing)
 			{
 				FreeBuffer();
 				return;
@@ -119,27 +119,21 @@ namespace msclr.interop
 		/// </summary>
 		private void CleanUp()
 		{
-			LinkedList<Object>.Enumerator enumerator = _clean_up_list.GetEnumerator();
-			if (enumerator.MoveNext())
+			foreach (Object item in _clean_up_list)
 			{
-				IDisposable disposable;
-				do
+				IDisposable disposable = item as IDisposable;
+				if (disposable != null)
 				{
-					disposable = (enumerator.Current as IDisposable);
-					if (disposable != null)
-					{
-						disposable.Dispose();
-					}
+					disposable.Dispose();
 				}
-				while (enumerator.MoveNext());
 			}
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Tracked items are managed objects, so they are only disposed on the explicit dispose
 			// path.
-			if (A_0)
+			if (disposing)
 			{
 				CleanUp();
 			}
