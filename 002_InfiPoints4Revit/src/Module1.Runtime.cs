@@ -229,7 +229,7 @@ internal partial class Module1
 		TidyFacetRegistry(null);
 	}
 
-	internal static unsafe void DestroyFacetNode(_Fac_node* A_0)
+	internal static unsafe void DestroyFacetNode(_Fac_node* node)
 	{
 	}
 

@@ -501,10 +501,10 @@ namespace InfiPoints4Revit
             set { m_dLenV = value; }
         }
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both branches free the same native data; the managed fields are left alone.
-			if (!A_0)
+			if (!disposing)
 			{
 				ReleaseNativeData();
 				return;

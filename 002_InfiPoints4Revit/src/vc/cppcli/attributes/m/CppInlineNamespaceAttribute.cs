@@ -8,7 +8,7 @@ namespace vc.cppcli.attributes.m
 		/// <summary>
 		/// The argument is accepted only to fit the attribute syntax and is not stored.
 		/// </summary>
-		public CppInlineNamespaceAttribute(string A_0)
+		public CppInlineNamespaceAttribute(string name)
 		{
 		}
 	}
