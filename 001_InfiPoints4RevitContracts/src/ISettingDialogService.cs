@@ -6,8 +6,7 @@ namespace InfiPoints4RevitContracts;
 public interface ISettingDialogService
 {
     /// <summary>
-    /// Despite the name, this opens the settings dialog and takes only the application, no
-    /// document.
+    /// Opens the settings dialog; it takes only the application, no document.
     /// </summary>
-    DialogActionResult ShowImport(Application app);
+    DialogActionResult ShowSetting(Application app);
 }

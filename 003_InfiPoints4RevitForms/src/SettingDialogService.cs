@@ -8,7 +8,7 @@ namespace InfiPoints4RevitForms
     /// </summary>
     public class SettingDialogService : ISettingDialogService
     {
-        public DialogActionResult ShowImport(Autodesk.Revit.ApplicationServices.Application app)
+        public DialogActionResult ShowSetting(Autodesk.Revit.ApplicationServices.Application app)
         {
             using var dlg = new InfiPoints4RevitSetting();
             // Any result other than OK, including closing the window, is reported as Cancelled.
