@@ -1603,13 +1603,13 @@ namespace InfiPoints4Revit
                     }
                     double dSlope = dHeight / dLength * 100;
                     double dPipeSlopeDiam = m_dPipeDiam / 304.8;
-                    // Despite the name, this is the diameter, Radius1 × 2, converted to feet so it
-                    // can be compared with m_dPipeDiam.
-                    double dPipeRadius = data.Radius1 * 2 / 304.8;
+                    // The diameter, Radius1 × 2, converted to feet so it can be compared with
+                    // m_dPipeDiam.
+                    double dPipeDiameter = data.Radius1 * 2 / 304.8;
 
                     // Drainage needs a pipe narrower than the diameter limit and a slope strictly
                     // between the minimum and the maximum. Everything else becomes supply.
-                    if (dPipeRadius < dPipeSlopeDiam && m_dPipeSlope < dSlope && dSlope < m_dPipeSlopeMax)
+                    if (dPipeDiameter < dPipeSlopeDiam && m_dPipeSlope < dSlope && dSlope < m_dPipeSlopeMax)
                     {
                         pipeType = m_hPipeTypeDrainage;
 
@@ -1717,15 +1717,13 @@ namespace InfiPoints4Revit
         {
             if (bModify == true)
             {
-                Int32 id = iTextureId;
-                String createdString = Path.Combine(m_hFromTexturePath, "Simple", id.ToString() + "_Mod.png");
+                String createdString = Path.Combine(m_hFromTexturePath, "Simple", iTextureId.ToString() + "_Mod.png");
                 GC.KeepAlive(this);
                 return createdString;
             }
             else
             {
-                Int32 id = iTextureId;
-                String createdString = Path.Combine(m_hFromTexturePath, "Simple", id.ToString() + ".png");
+                String createdString = Path.Combine(m_hFromTexturePath, "Simple", iTextureId.ToString() + ".png");
                 GC.KeepAlive(this);
                 return createdString;
             }
@@ -1735,15 +1733,13 @@ namespace InfiPoints4Revit
         {
             if (bModify == true)
             {
-                Int32 id = iTextureId;
-                String createdString = Path.Combine(m_hFromTexturePath, "Detail", id.ToString() + "_Mod.png");
+                String createdString = Path.Combine(m_hFromTexturePath, "Detail", iTextureId.ToString() + "_Mod.png");
                 GC.KeepAlive(this);
                 return createdString;
             }
             else
             {
-                Int32 id = iTextureId;
-                String createdString = Path.Combine(m_hFromTexturePath, "Detail", id.ToString() + ".png");
+                String createdString = Path.Combine(m_hFromTexturePath, "Detail", iTextureId.ToString() + ".png");
                 GC.KeepAlive(this);
                 return createdString;
             }
@@ -1751,15 +1747,13 @@ namespace InfiPoints4Revit
 
         String GetToSimplePath(Int32 iTextureId)
         {
-            Int32 id = iTextureId;
-            String createdString = Path.Combine(m_hToTexturePath, "Simple", id.ToString() + ".png");
+            String createdString = Path.Combine(m_hToTexturePath, "Simple", iTextureId.ToString() + ".png");
             GC.KeepAlive(this);
             return createdString;
         }
         String GetToDetailPath(Int32 iTextureId)
         {
-            Int32 id = iTextureId;
-            String createdString = Path.Combine(m_hToTexturePath, "Detail", id.ToString() + ".png");
+            String createdString = Path.Combine(m_hToTexturePath, "Detail", iTextureId.ToString() + ".png");
             GC.KeepAlive(this);
             return createdString;
         }
